@@ -1,0 +1,68 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SuctionScript : MonoBehaviour
+{
+    private Vector3 PRE_POS;
+    private GameObject AA;
+    private bool check;
+    Color temp;
+
+    void Update()
+    {
+
+
+        if (check)
+        {
+            transform.position = Vector3.MoveTowards(transform.position, AA.transform.position, 0.5f * Time.deltaTime);
+        }
+    }
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.tag == "WhiteSpot")
+        {
+
+            if (this.tag == "WhiteSpot" || this.tag == "WhiteSpot2")
+            {
+                GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_Vacuum_Suction_fun();
+                PRE_POS = this.transform.position;
+                AA = col.transform.GetChild(0).gameObject;
+                check = true;
+                temp = this.GetComponent<Image>().color;
+                temp.a -= 0.4f;
+                this.GetComponent<Image>().color = temp;
+            }
+        }
+    }
+
+    private void OnTriggerExit2D(Collider2D col)
+    {
+        if (col.tag == "WhiteSpot")
+        {
+            if (this.tag == "WhiteSpot" || this.tag == "WhiteSpot2")
+            {
+                check = false;
+                transform.position = PRE_POS;
+                AA = null;
+                if (temp.a < 0)
+                {
+                    Destroy(this.gameObject);
+                    switch (this.tag)
+                    {
+                        case "WhiteSpot":
+                            GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().EYE_Partical_fun(0);
+                            break;
+
+                        case "WhiteSpot2":
+                            GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().EYE_Partical_fun(1);
+                            break;
+                    }
+                    GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().NXTSEEN_FUN(2);
+
+                }
+            }
+        }
+    }
+
+}
