@@ -1,4 +1,3 @@
-using AdvancedInputFieldPlugin;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,0 +1,73 @@
+/*
+ * Test helpers: each test starts from an empty engine world with PlayerPrefs in a temporary file,
+ * and lays out the scripts of src/ as a scene would, through FirstScene's helpers.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class World : IDisposable
+{
+    protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+
+    protected World()
+    {
+        Engine.Echo = false;
+        Engine.Reset(prefsFile);
+        SceneManager.buildList.AddRange(FirstScene.BuildList);
+    }
+
+    public void Dispose() { File.Delete(prefsFile); }
+
+    /// <summary>An active scene object with the components that scripts reach for on plain objects.</summary>
+    protected static GameObject Part(string name, params Type[] more)
+    {
+        return new GameObject(name, new[] { typeof(RectTransform), typeof(SpriteRenderer), typeof(Image), typeof(Animation), typeof(Text), typeof(ParticleSystem) }.Concat(more).Distinct().ToArray());
+    }
+
+    /// <summary>Adds script T to a new inactive object and fills its unset object and text fields with parts.</summary>
+    protected static T Script<T>(string name, params Type[] more) where T : MonoBehaviour
+    {
+        T script = FirstScene.Make(name, more).AddComponent<T>();
+        foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            if (field.GetValue(script) != null) continue;
+            if (field.FieldType == typeof(GameObject)) field.SetValue(script, Part(field.Name));
+            else if (field.FieldType == typeof(Transform)) field.SetValue(script, Part(field.Name).transform);
+            else if (typeof(Component).IsAssignableFrom(field.FieldType) && field.FieldType != typeof(SoundManager))
+                field.SetValue(script, Part(field.Name, field.FieldType).GetComponent(field.FieldType));
+        }
+        return script;
+    }
+
+    protected static GameObject[] Parts(string name, int count, bool active = true)
+    {
+        return Enumerable.Range(0, count).Select(i => { GameObject g = Part(name + i); g.SetActive(active); return g; }).ToArray();
+    }
+
+    protected static void Set(object target, string field, object value) { FirstScene.Set(target, field, value); }
+
+    protected static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+    }
+
+    protected static bool Printed(string text) { return Engine.Lines.Any(l => l.Contains(text)); }
+
+    protected static AudioSource Sound { get { return GameObject.Find("SoundManager").GetComponent<AudioSource>(); } }
+
+    protected static PopUpManager PopUp()
+    {
+        PopUpManager popUp = Script<PopUpManager>("PopUpManager");
+        popUp.gameObject.SetActive(true);
+        Get<GameObject>(popUp, "popUpPanel").SetActive(false);
+        return popUp;
+    }
+}
