@@ -325,7 +325,7 @@ public class DragingScript : MonoBehaviour
                 if ("Spot" == tag || "toothBrush" == tag)
                 {
                     transform.Rotate(new Vector3(0, 0, 90));
-                    if (PlayerPrefs.GetInt("patient_choice") == 0 || PlayerPrefs.GetInt("patient_choise") == 2)
+                    if (PlayerPrefs.GetInt("renrevik") == 0 || PlayerPrefs.GetInt("renrevik") == 2)
                     {
                         GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_MAN_sound_FUN();
                     }
@@ -349,7 +349,7 @@ public class DragingScript : MonoBehaviour
                 if (tag == "Dirt" || tag == "Pimple" || tag == "Tweezer")
                 {
                     transform.Rotate(new Vector3(0, 0, 70));
-                    if (PlayerPrefs.GetInt("patient_choice") == 0 || PlayerPrefs.GetInt("patient_choise") == 2)
+                    if (PlayerPrefs.GetInt("renrevik") == 0 || PlayerPrefs.GetInt("renrevik") == 2)
                     {
                         GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_MAN_sound_FUN();
                     }
@@ -391,7 +391,7 @@ public class DragingScript : MonoBehaviour
                 }
                 if (tag == "plaier" || tag == "TeethCurve1" || tag == "circle" || tag == "germs")
                 {
-                    if (PlayerPrefs.GetInt("patient_choice") == 0 || PlayerPrefs.GetInt("patient_choise") == 2)
+                    if (PlayerPrefs.GetInt("renrevik") == 0 || PlayerPrefs.GetInt("renrevik") == 2)
                     {
                         GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_MAN_sound_FUN();
                     }

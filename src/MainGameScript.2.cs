@@ -210,7 +210,7 @@ public class MainGameScript : MonoBehaviour
                 coins = temp1 - 30;
 
                 currentCoins = coins;
-                CompleteCoinsText.text = temp.ToString();
+                CompleteCoinsText.text = temp1.ToString();
                 PlayerPrefs.SetInt("coins", coins);
                 PlayerPrefs.Save();
                 Debug.Log(PlayerPrefs.GetInt("coins"));
