@@ -1,5 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -41,6 +44,27 @@ public class LaunchTests : World
         foreach (string name in new[] { "SoundManager", "MusicManager", "AdsManager", "userData" })
             Assert.Single(Engine.objects, g => g.name == name);
         Assert.Same(first[1], Object.FindObjectOfType<SoundManager>());
+    }
+}
+
+public class StartTests : World
+{
+    [Fact]
+    public void TheStartTypesTheFourDoctorsThenLoadsMenuAndKeepsThePrefs()
+    {
+        File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json"));
+        Program.Main(new string[0]);
+
+        Assert.Equal(new[] { "Dr. Angelina Swift", "Dr. Joseph Richard", "Dr. Sarah Carol", "Dr. Alexander Tyler", "Dr. Angelina Swift" },
+            Engine.Lines.Where(l => l.StartsWith("Doctor: ")).Select(l => l.Substring(8)));
+        Assert.Equal(4, Engine.Lines.Count(l => l.StartsWith("Description: ")));
+        Assert.Contains("Description: He deal all emergency cases in our hospital.", Engine.Lines);
+        Assert.Equal("Scene loaded: Menu", Engine.Lines.Last());
+
+        PlayerPrefs.SetInt("coins", 12);
+        PlayerPrefs.Save();
+        Program.Main(new string[0]);
+        Assert.Equal(12, PlayerPrefs.GetInt("coins"));
     }
 }
 

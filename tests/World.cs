@@ -26,30 +26,42 @@ public abstract class World : IDisposable
 
     public void Dispose() { File.Delete(prefsFile); }
 
-    /// <summary>An active scene object with the components that scripts reach for on plain objects.</summary>
-    protected static GameObject Part(string name, params Type[] more)
+    /// <summary>An active scene object with the components that scripts reach for on plain objects, and children as many as asked.</summary>
+    protected static GameObject Part(string name, int children = 0, params Type[] more)
     {
-        return new GameObject(name, new[] { typeof(RectTransform), typeof(SpriteRenderer), typeof(Image), typeof(Animation), typeof(Text), typeof(ParticleSystem) }.Concat(more).Distinct().ToArray());
+        GameObject part = new GameObject(name, new[] { typeof(RectTransform), typeof(SpriteRenderer), typeof(Image), typeof(Animation), typeof(Text), typeof(ParticleSystem) }.Concat(more).Distinct().ToArray());
+        for (int i = 0; i < children; i++) Part(name + "/" + i).transform.SetParent(part.transform);
+        return part;
     }
 
-    /// <summary>Adds script T to a new inactive object and fills its unset object and text fields with parts.</summary>
+    /// <summary>Adds script T to a new inactive object and fills its unset object, text and sprite fields, arrays of five, as a scene would.</summary>
     protected static T Script<T>(string name, params Type[] more) where T : MonoBehaviour
     {
         T script = FirstScene.Make(name, more).AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (field.GetValue(script) != null) continue;
-            if (field.FieldType == typeof(GameObject)) field.SetValue(script, Part(field.Name));
-            else if (field.FieldType == typeof(Transform)) field.SetValue(script, Part(field.Name).transform);
-            else if (typeof(Component).IsAssignableFrom(field.FieldType) && field.FieldType != typeof(SoundManager))
-                field.SetValue(script, Part(field.Name, field.FieldType).GetComponent(field.FieldType));
-        }
+            if (field.GetValue(script) == null && field.GetCustomAttribute<System.Runtime.CompilerServices.CompilerGeneratedAttribute>() == null)
+                field.SetValue(script, Filler(field.FieldType, field.Name));
         return script;
+    }
+
+    static object Filler(Type type, string name)
+    {
+        if (type.IsArray && Filler(type.GetElementType(), name) != null)
+        {
+            Array array = Array.CreateInstance(type.GetElementType(), 5);
+            for (int i = 0; i < 5; i++) array.SetValue(Filler(type.GetElementType(), name + i), i);
+            return array;
+        }
+        if (type == typeof(GameObject)) return Part(name, 10);
+        if (type == typeof(Transform)) return Part(name).transform;
+        if (type == typeof(Sprite)) return new Sprite(name);
+        if (typeof(Component).IsAssignableFrom(type) && !typeof(MonoBehaviour).IsAssignableFrom(type)) return Part(name, 2, type).GetComponent(type);
+        return null;
     }
 
     protected static GameObject[] Parts(string name, int count, bool active = true)
     {
-        return Enumerable.Range(0, count).Select(i => { GameObject g = Part(name + i); g.SetActive(active); return g; }).ToArray();
+        return Enumerable.Range(0, count).Select(i => { GameObject g = Part(name + i, 2); g.SetActive(active); return g; }).ToArray();
     }
 
     protected static void Set(object target, string field, object value) { FirstScene.Set(target, field, value); }
