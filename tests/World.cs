@@ -24,7 +24,12 @@ public abstract class World : IDisposable
         SceneManager.buildList.AddRange(FirstScene.BuildList);
     }
 
-    public void Dispose() { File.Delete(prefsFile); }
+    /// <summary>A script exception that the loop logged fails the test, as it would show in Unity's console.</summary>
+    public void Dispose()
+    {
+        File.Delete(prefsFile);
+        Assert.Empty(Engine.Errors);
+    }
 
     /// <summary>An active scene object with the components that scripts reach for on plain objects, and children as many as asked.</summary>
     protected static GameObject Part(string name, int children = 0, params Type[] more)
