@@ -42,7 +42,9 @@ public abstract class World : IDisposable
     /// <summary>Adds script T to a new inactive object and fills its unset object, text and sprite fields, arrays of five, as a scene would.</summary>
     protected static T Script<T>(string name, params Type[] more) where T : MonoBehaviour
     {
-        T script = FirstScene.Make(name, more).AddComponent<T>();
+        GameObject holder = Part(name, 10, more);
+        holder.SetActive(false);
+        T script = holder.AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             if (field.GetValue(script) == null && field.GetCustomAttribute<System.Runtime.CompilerServices.CompilerGeneratedAttribute>() == null)
                 field.SetValue(script, Filler(field.FieldType, field.Name));

@@ -17,6 +17,7 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 60f;
         internal static List<GameObject> objects = new List<GameObject>();
+        internal static List<Component> scriptsAndColliders = new List<Component>();
         static List<(Object obj, float due)> pendingDestroys = new List<(Object, float)>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static GameObject pressedObject;
@@ -39,6 +40,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToList()) DestroyNow(go);
             objects = new List<GameObject>();
+            scriptsAndColliders = new List<Component>();
             pendingDestroys.Clear();
             touching.Clear();
             pressedObject = null;
@@ -100,10 +102,8 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> LiveBehaviours()
         {
-            foreach (GameObject go in objects.ToList())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components.ToList())
-                        if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed && go.activeInHierarchy) yield return mb;
+            foreach (Component c in scriptsAndColliders.ToList())
+                if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) yield return mb;
         }
 
         internal static object Send(Component target, string message, params object[] args)
@@ -230,6 +230,7 @@ namespace UnityEngine
                     if (wasActive) Deactivate(c);
                     if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy");
                     c.destroyed = true;
+                    scriptsAndColliders.Remove(c);
                 }
                 go.destroyed = true;
                 go.transform.SetParent(null);
@@ -240,6 +241,7 @@ namespace UnityEngine
                 if (c.gameObject.activeInHierarchy) Deactivate(c);
                 if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy");
                 c.destroyed = true;
+                scriptsAndColliders.Remove(c);
                 c.gameObject.components.Remove(c);
             }
             else obj.destroyed = true;
@@ -253,8 +255,7 @@ namespace UnityEngine
 
         static List<Collider2D> LiveColliders()
         {
-            return objects.Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components.OfType<Collider2D>().Where(c => c.enabled)).ToList();
+            return scriptsAndColliders.OfType<Collider2D>().Where(c => c.enabled && !c.destroyed && c.gameObject.activeInHierarchy).ToList();
         }
 
         static void Triggers()
@@ -296,7 +297,7 @@ namespace UnityEngine
             {
                 Vector2 at = Input.mousePosition;
                 Collider2D hit = LiveColliders().Where(c => c.Contains(at))
-                    .OrderBy(c => c.transform.position.z).ThenByDescending(c => objects.IndexOf(c.gameObject)).FirstOrDefault();
+                    .OrderBy(c => c.transform.position.z).ThenByDescending(c => scriptsAndColliders.IndexOf(c)).FirstOrDefault();
                 pressedObject = hit ? hit.gameObject : null;
                 if (pressedObject) SendAll(pressedObject, "OnMouseDown");
             }

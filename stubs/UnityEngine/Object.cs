@@ -106,6 +106,7 @@ namespace UnityEngine
             Component component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
             components.Add(component);
+            if (component is MonoBehaviour || component is Collider2D) Engine.scriptsAndColliders.Add(component);
             if (activeInHierarchy) Engine.Activate(component);
             return component;
         }
