@@ -80,6 +80,33 @@ public class HeartScenes : World
         return tools;
     }
 
+    /// <summary>A heart tool the player moves, under a holder as in the scene.</summary>
+    public static DragingScript Tool(string tag, Vector2 at, params System.Type[] more)
+    {
+        GameObject holder = Part(tag + " holder");
+        GameObject tool = Part(tag, 3, more.Length > 0 ? more : new[] { typeof(BoxCollider2D) });
+        tool.tag = tag;
+        tool.transform.SetParent(holder.transform);
+        tool.transform.position = at;
+        tool.SetActive(false);
+        DragingScript drag = tool.AddComponent<DragingScript>();
+        drag.OxygenPOS = Part(tag + " OxygenPOS");
+        drag._POS = Parts(tag + " POS", 2);
+        tool.SetActive(true);
+        return drag;
+    }
+
+    /// <summary>A place that a tool is used on.</summary>
+    public static ColliedScript Place(string tag, string name, Vector2 at, Transform parent = null, params System.Type[] more)
+    {
+        ColliedScript place = Script<ColliedScript>(name, more.Length > 0 ? more : new[] { typeof(BoxCollider2D) });
+        place.tag = tag;
+        place.transform.SetParent(parent);
+        place.transform.position = at;
+        place.gameObject.SetActive(true);
+        return place;
+    }
+
     /// <summary>The player drags a tool onto a place with the pointer, holds it there, and lets go.</summary>
     public static void Use(GameObject tool, GameObject place, float hold)
     {

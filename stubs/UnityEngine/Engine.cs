@@ -69,8 +69,8 @@ namespace UnityEngine
                 }
             SendMouse();
             foreach (MonoBehaviour mb in LiveBehaviours()) Send(mb, "Update");
-            foreach (MonoBehaviour mb in LiveBehaviours()) RunInvokes(mb);
-            foreach (MonoBehaviour mb in LiveBehaviours().ToList())
+            foreach (MonoBehaviour mb in LiveBehaviours(true)) RunInvokes(mb);
+            foreach (MonoBehaviour mb in LiveBehaviours(true).ToList())
                 foreach (Coroutine co in mb.coroutines.ToList())
                     if (!co.done && (co.waitUntil != null ? co.waitUntil() : Time.time >= co.resumeAt - 1e-5f)) Advance(co);
             foreach (Action answer in nextFrame.ToList())
@@ -100,10 +100,11 @@ namespace UnityEngine
         public static void Release() { Input.Release(); }
         public static void PressKey(KeyCode key) { Input.PressKey(key); }
 
-        static IEnumerable<MonoBehaviour> LiveBehaviours()
+        /// <summary>Scripts on active objects; disabled ones too where asked, as their coroutines and Invokes go on.</summary>
+        static IEnumerable<MonoBehaviour> LiveBehaviours(bool disabledToo = false)
         {
             foreach (Component c in scriptsAndColliders.ToList())
-                if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) yield return mb;
+                if (c is MonoBehaviour mb && (mb.enabled || disabledToo) && !mb.destroyed && mb.gameObject.activeInHierarchy) yield return mb;
         }
 
         internal static object Send(Component target, string message, params object[] args)
