@@ -43,6 +43,8 @@ public abstract class World : IDisposable
     protected static T Script<T>(string name, params Type[] more) where T : MonoBehaviour
     {
         GameObject holder = Part(name, 10, more);
+        foreach (Transform child in Enumerable.Range(0, 10).Select(i => holder.transform.GetChild(i)).ToList())
+            for (int i = 0; i < 2; i++) Part(child.name + "/" + i).transform.SetParent(child);
         holder.SetActive(false);
         T script = holder.AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -59,7 +61,7 @@ public abstract class World : IDisposable
             for (int i = 0; i < 5; i++) array.SetValue(Filler(type.GetElementType(), name + i), i);
             return array;
         }
-        if (type == typeof(GameObject)) return Part(name, 10);
+        if (type == typeof(GameObject)) return Part(name, 12);
         if (type == typeof(Transform)) return Part(name).transform;
         if (type == typeof(Sprite)) return new Sprite(name);
         if (typeof(Component).IsAssignableFrom(type) && !typeof(MonoBehaviour).IsAssignableFrom(type)) return Part(name, 2, type).GetComponent(type);
@@ -69,6 +71,30 @@ public abstract class World : IDisposable
     protected static GameObject[] Parts(string name, int count, bool active = true)
     {
         return Enumerable.Range(0, count).Select(i => { GameObject g = Part(name + i, 2); g.SetActive(active); return g; }).ToArray();
+    }
+
+    /// <summary>A script of the scene on an object with these colliders or other components, at a place, under a parent.</summary>
+    protected static T Placed<T>(string name, string tag, Vector2 at, params Type[] more) where T : MonoBehaviour
+    {
+        T script = Script<T>(name, more);
+        script.tag = tag;
+        script.transform.position = at;
+        script.gameObject.SetActive(true);
+        return script;
+    }
+
+    /// <summary>The player presses a tool of a UI tray (its pointer-down trigger calls OneDown), drags it to a place, holds it there and lets go.</summary>
+    protected static void Drag(DragingScript tool, Vector2 to, float hold)
+    {
+        Engine.Step();
+        Engine.Press(tool.transform.position);
+        tool.OneDown();
+        Engine.Step();
+        Engine.MovePointer(to);
+        Engine.Step();
+        Engine.Run(hold);
+        Engine.Release();
+        Engine.Step();
     }
 
     protected static void Set(object target, string field, object value) { FirstScene.Set(target, field, value); }
