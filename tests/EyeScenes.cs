@@ -29,9 +29,25 @@ public class EyeScenes : World
         return Placed<ColliderScript>(name, tag, at, typeof(BoxCollider2D), typeof(AudioSource));
     }
 
-    public static DragingScript Tool(string tag, Vector2 at)
+    public static DragingScript Tool(string tag, Vector2 at, System.Type collider = null)
     {
-        DragingScript tool = Placed<DragingScript>(tag, tag, at, typeof(BoxCollider2D), typeof(AudioSource));
-        return tool;
+        return Placed<DragingScript>(tag, tag, at, collider ?? typeof(BoxCollider2D), typeof(AudioSource));
+    }
+
+    /// <summary>The player holds a tool and strokes it over a place and off again, so many times.</summary>
+    public static void Rub(DragingScript tool, Vector2 place, int strokes)
+    {
+        Engine.Step();
+        Engine.Press(tool.transform.position);
+        tool.OneDown();
+        for (int i = 0; i < strokes; i++)
+        {
+            Engine.MovePointer(place);
+            Engine.Step();
+            Engine.MovePointer(new Vector2(0, 40));
+            Engine.Step();
+        }
+        Engine.Release();
+        Engine.Step();
     }
 }
