@@ -33,21 +33,4 @@ public class EyeScenes : World
     {
         return Placed<DragingScript>(tag, tag, at, collider ?? typeof(BoxCollider2D), typeof(AudioSource));
     }
-
-    /// <summary>The player holds a tool and strokes it over a place and off again, so many times.</summary>
-    public static void Rub(DragingScript tool, Vector2 place, int strokes)
-    {
-        Engine.Step();
-        Engine.Press(tool.transform.position);
-        tool.OneDown();
-        for (int i = 0; i < strokes; i++)
-        {
-            Engine.MovePointer(place);
-            Engine.Step();
-            Engine.MovePointer(new Vector2(0, 40));
-            Engine.Step();
-        }
-        Engine.Release();
-        Engine.Step();
-    }
 }

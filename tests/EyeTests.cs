@@ -84,9 +84,9 @@ public class EyeTests : World
         eye.GermsFUn(2);
         eye.GermsFUn(3);
         DragingScript spray = EyeScenes.Tool("spray", new Vector2(10, 15));
-        EyeScenes.Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 15)).transform.position, 6);
+        Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 15)).transform.position, 6);
         Assert.False(eye.ArrowBTN.activeSelf);
-        EyeScenes.Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 17)).transform.position, 6);
+        Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 17)).transform.position, 6);
 
         Assert.True(eye.ArrowBTN.activeSelf);
         Assert.True(eye.eyePARTICALS[2].isPlaying);
@@ -129,13 +129,13 @@ public class EyeTests : World
             Engine.Run(1.6f);
         }
         DragingScript suction = EyeScenes.Tool("WhiteSpot", new Vector2(10, 9));
-        EyeScenes.Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot", new Vector2(-10, 9), typeof(BoxCollider2D)).transform.position, 3);
-        EyeScenes.Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot2", new Vector2(-10, 12), typeof(BoxCollider2D)).transform.position, 3);
+        Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot", new Vector2(-10, 9), typeof(BoxCollider2D)).transform.position, 3);
+        Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot2", new Vector2(-10, 12), typeof(BoxCollider2D)).transform.position, 3);
         for (int germ = 0; germ < 4; germ++) eye.GermsFUn(germ);
         DragingScript spray = EyeScenes.Tool("spray", new Vector2(10, 15));
-        EyeScenes.Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 15)).transform.position, 6);
+        Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 15)).transform.position, 6);
         Assert.Equal(2, eye.renrevik);
-        EyeScenes.Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 17)).transform.position, 6);
+        Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 17)).transform.position, 6);
 
         Assert.Equal(3, eye.renrevik);
         Assert.True(eye.Face.activeSelf && !eye.FaceMACHINE.activeSelf && eye.ArrowBTN.activeSelf);

@@ -97,14 +97,29 @@ public abstract class World : IDisposable
         Engine.Step();
     }
 
+    /// <summary>The player holds a tool and strokes it over a place and off again, so many times.</summary>
+    protected static void Rub(DragingScript tool, Vector2 place, int strokes)
+    {
+        Engine.Step();
+        Engine.Press(tool.transform.position);
+        tool.OneDown();
+        for (int i = 0; i < strokes; i++)
+        {
+            Engine.MovePointer(place);
+            Engine.Step();
+            Engine.MovePointer(new Vector2(0, 40));
+            Engine.Step();
+        }
+        Engine.Release();
+        Engine.Step();
+    }
+
     protected static void Set(object target, string field, object value) { FirstScene.Set(target, field, value); }
 
     protected static T Get<T>(object target, string field)
     {
         return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
     }
-
-    protected static bool Printed(string text) { return Engine.Lines.Any(l => l.Contains(text)); }
 
     protected static AudioSource Sound { get { return GameObject.Find("SoundManager").GetComponent<AudioSource>(); } }
 
