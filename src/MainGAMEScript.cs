@@ -215,10 +215,9 @@ public class MainGAMEScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("coins") >= 30)
             {
-                // The fee is taken from temp, the balance loaded in Start. Example: with temp at
-                // 100, the stored balance becomes 70 and the completion text starts at 100 while
-                // currentCoins is 70, so cmpltbtn later aims for 130.
-                coins = temp - 30;
+                // The fee is taken from the stored balance that the check reads. The completion
+                // text starts at temp, the balance loaded in Start.
+                coins = PlayerPrefs.GetInt("coins") - 30;
                 currentCoins = coins;
                 CompleteCoinsText.text = (temp).ToString();
                 PlayerPrefs.SetInt("coins", coins);

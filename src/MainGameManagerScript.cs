@@ -254,7 +254,7 @@ public class MainGameManagerScript : MonoBehaviour {
 		if (!lockedimg [a].activeInHierarchy) {
 
 			if (PlayerPrefs.GetInt ("coins") >= 30) {
-				coins = temp - 30;
+				coins = PlayerPrefs.GetInt ("coins") - 30;
 				currentCoins = coins;
 				CompleteCoinsText.text=temp.ToString();
 				coinstxt.text = temp.ToString ();

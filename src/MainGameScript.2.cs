@@ -207,7 +207,7 @@ public class MainGameScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("coins") >= 30)
             {
-                coins = temp1 - 30;
+                coins = PlayerPrefs.GetInt("coins") - 30;
 
                 currentCoins = coins;
                 CompleteCoinsText.text = temp1.ToString();

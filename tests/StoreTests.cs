@@ -71,6 +71,33 @@ public class StoreTests : World
     }
 
     [Fact]
+    public void TheCoinsVideoPaysTheFeeOfTheNextPatientInTheEyeHandAndDentist()
+    {
+        FirstScene.Managers();
+        Engine.Step();
+        PopUp();
+        PlayerPrefs.SetInt("coins", 10);
+        MainGAMEScript dentist = DentistScenes.Game();
+        MainGameScript eye = EyeScenes.Game();
+        MainGameManagerScript hand = Script<MainGameManagerScript>("MainGameManager");
+        hand.lockedimg = Parts("PatientLock", 2);
+        hand.gameObject.SetActive(true);
+        Engine.Step();
+
+        foreach (System.Action<bool> scene in new System.Action<bool>[] {
+            video => { if (video) dentist.watchvideoForCoins(); else dentist.Selction_panel_BTN(0); },
+            video => { if (video) eye.watchvideoForCoins(); else eye.PanelSelection_FUN(0); },
+            video => { if (video) hand.watchvideoForCoins(); else hand.Character_SElection(0); } })
+        {
+            PlayerPrefs.SetInt("coins", 10);
+            scene(false);
+            scene(true);
+            scene(false);
+            Assert.Equal(30, PlayerPrefs.GetInt("coins"));
+        }
+    }
+
+    [Fact]
     public void TheDentistsTextsFollowFrench()
     {
         PlayerPrefs.SetInt("CurrentLanguage", (int)Language.French);
