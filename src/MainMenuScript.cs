@@ -56,6 +56,8 @@ public class MainMenuScript : MonoBehaviour
         GameObject.Find("MusicManager").GetComponent<AudioSource>().volume = 0.3f;
         GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_buttonplay_fun();
         PlayerPrefs.SetString("SELECTION", "eye");
+        PlayerPrefs.SetInt("selections", 2);
+        PlayerPrefs.SetInt("OperationType", 2);
         PlayerPrefs.Save();
         SceneManager.LoadScene(1);
     }
@@ -91,6 +93,8 @@ public class MainMenuScript : MonoBehaviour
         GameObject.Find("MusicManager").GetComponent<AudioSource>().volume = 0.3f;
         GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_buttonplay_fun();
         PlayerPrefs.SetString("SELECTION", "dentist");
+        PlayerPrefs.SetInt("selections", 4);
+        PlayerPrefs.SetInt("OperationType", 4);
         PlayerPrefs.Save();
         Initiate.Fade("DentistMainGame", Color.black, 1f);
 
@@ -98,12 +102,16 @@ public class MainMenuScript : MonoBehaviour
     public void handplyBtn()
     {
         PlayerPrefs.SetString("SELECTION", "hand");
+        PlayerPrefs.SetInt("selections", 3);
+        PlayerPrefs.SetInt("OperationType", 3);
         PlayerPrefs.Save();
         Initiate.Fade("HandMainGame", Color.black, 1f);
     }
     public void heartplyBtn()
     {
         PlayerPrefs.SetString("SELECTION", "heart");
+        PlayerPrefs.SetInt("selections", 1);
+        PlayerPrefs.SetInt("OperationType", 1);
         PlayerPrefs.Save();
         Initiate.Fade("HeartMAInMENU", Color.black, 1f);
     }

@@ -61,6 +61,23 @@ public class MenuTests : World
     }
 
     [Fact]
+    public void OnAFirstLaunchTheHandsReplayAfterItsPlayButtonOpensTheHandAgain()
+    {
+        MainMenu().handplyBtn();
+        Engine.Step();
+        MainGameManagerScript hand = Script<MainGameManagerScript>("MainGameManager");
+        hand.gameObject.SetActive(true);
+        Engine.Step();
+
+        hand.ReplayBTN();
+        Engine.Step();
+        Script<LoadingGameManager>("LoadingGameManager").gameObject.SetActive(true);
+        Engine.Run(4.1f);
+
+        Assert.Equal("HandMainGame", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
     public void TheMainMenuButtonsToggleAndTheDentistVoiceRepeats()
     {
         MainMenuScript menu = MainMenu();
