@@ -430,6 +430,7 @@ public class DragingScript : MonoBehaviour
             transform.position = eye_startPosition;
             GetComponent<Image>().enabled = true;
             transform.GetChild(1).GetComponent<Image>().enabled = false;
+            transform.GetChild(1).GetComponent<Button>().interactable = true;
         }
         if (tag == "INjaction")
         {
@@ -519,6 +520,7 @@ public class DragingScript : MonoBehaviour
                 else
                 {
                     moveLencs = false;
+                    GetComponent<CircleCollider2D>().enabled = true;
                 }
             }
             if (riderchk)

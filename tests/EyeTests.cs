@@ -113,15 +113,18 @@ public class EyeTests : World
         Engine.Run(1.1f);
         Assert.True(eye.FaceMACHINE.activeSelf && !eye.Face.activeSelf && eye.TRAY[1].activeSelf);
 
+        Button squeeze = eye.Drops.transform.GetChild(1).GetComponent<Button>();
         foreach (string red in new[] { "red1", "red2" })
         {
             Drag(eye.Drops.GetComponent<DragingScript>(), EyeScenes.Place(red, new Vector2(-10, red == "red1" ? 0 : 2)).transform.position, 0.1f);
             for (int i = 0; i < 3; i++)
             {
+                Assert.True(squeeze.interactable);
                 eye.Redish_fun_BTN();
                 Engine.Run(1.3f);
             }
         }
+        Assert.True(Get<bool>(eye, "A"));
         foreach (string spot in new[] { "INjaction1", "INjaction2" })
         {
             Drag(eye.INjaction.GetComponent<DragingScript>(), Placed<ColliderScript>(spot, spot, new Vector2(-10, spot == "INjaction1" ? 4 : 6), typeof(CircleCollider2D)).transform.position, 0.1f);
@@ -142,7 +145,7 @@ public class EyeTests : World
     }
 
     [Fact]
-    public void TheRightLensTwiceFinishesTheFrameAndAWrongOneShakesIt()
+    public void TheAskedLensTwiceFinishesTheFrameAndAWrongOneShakesItAndCanBeTriedAgain()
     {
         eye.renrevik = 3;
         eye.checkDRAG = true;
@@ -154,6 +157,7 @@ public class EyeTests : World
         ColliderScript frame = EyeScenes.Place("01", new Vector2(-10, 0));
         DragingScript wrong = EyeScenes.Tool("0.25", new Vector2(10, 0), typeof(CircleCollider2D));
         DragingScript right = EyeScenes.Tool("0.50", new Vector2(10, 3), typeof(CircleCollider2D));
+        eye.GetINTLens = new[] { right.gameObject };
         Engine.Step();
 
         Drag(wrong, frame.transform.position, 0.1f);
@@ -161,10 +165,12 @@ public class EyeTests : World
         Drag(right, frame.transform.position, 0.1f);
         Assert.Contains("Animation: Facelens plays FrameRightAnimation", Engine.Lines);
         Assert.Equal(3, eye.renrevik);
+        eye.GetINTLens = new[] { wrong.gameObject };
         Engine.Run(2.1f);
-        Drag(right, frame.transform.position, 0.1f);
+        Drag(wrong, frame.transform.position, 0.1f);
         Assert.Equal(4, eye.renrevik);
         Assert.True(eye.ArrowBTN.activeSelf);
+        Assert.Single(Engine.Lines, "Animation: Facelens plays FrameWrongAnimation");
     }
 
     [Fact]
