@@ -225,10 +225,9 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
-                bool wasActive = go.activeInHierarchy;
+                go.SetActive(false);
                 foreach (Component c in go.components.ToList())
                 {
-                    if (wasActive) Deactivate(c);
                     if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy");
                     c.destroyed = true;
                     scriptsAndColliders.Remove(c);
