@@ -84,15 +84,15 @@ public class StoreTests : World
         hand.gameObject.SetActive(true);
         Engine.Step();
 
-        foreach (System.Action<bool> scene in new System.Action<bool>[] {
-            video => { if (video) dentist.watchvideoForCoins(); else dentist.Selction_panel_BTN(0); },
-            video => { if (video) eye.watchvideoForCoins(); else eye.PanelSelection_FUN(0); },
-            video => { if (video) hand.watchvideoForCoins(); else hand.Character_SElection(0); } })
+        foreach (var (patient, video) in new (System.Action, System.Action)[] {
+            (() => dentist.Selction_panel_BTN(0), dentist.watchvideoForCoins),
+            (() => eye.PanelSelection_FUN(0), eye.watchvideoForCoins),
+            (() => hand.Character_SElection(0), hand.watchvideoForCoins) })
         {
             PlayerPrefs.SetInt("coins", 10);
-            scene(false);
-            scene(true);
-            scene(false);
+            patient();
+            video();
+            patient();
             Assert.Equal(30, PlayerPrefs.GetInt("coins"));
         }
     }
