@@ -61,7 +61,7 @@ public class BLURFACEScript : MonoBehaviour
                 function();
         }
         else 
-        if(round==6)
+        if(correctButton==E&&round==6)
         {
             BAR.fillAmount += 0.18f;
             GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().renrevik = 7;

@@ -1153,7 +1153,7 @@ public class ColliderScript : MonoBehaviour
             || (tag == "DERT" && col.tag == "DERT"))
         {
 
-            EyebrowSoilingCHK = false;
+            EyebrowSoilingCHK = SoilingCHK = DERTCHK = false;
             if (temp.a < 0)
             {
 

@@ -123,7 +123,6 @@ public class FruitsScript : MonoBehaviour
                 }
                 else
                 {
-                    StartCoroutine(GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().Board_test(false));
                     mypartical.Play();
                     GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_winningSOUND_fun();
                 }
@@ -164,7 +163,7 @@ public class FruitsScript : MonoBehaviour
         }
         for (int a = 0; a < BTNS.Length; a++)
         {
-            BTNS[a].GetComponent<Button>().interactable = true;
+            BTNS[a].GetComponent<Button>().interactable = !ArrowBTN.activeSelf;
         }
     }
     // to make animation for the container that shows the fruits
@@ -178,6 +177,7 @@ public class FruitsScript : MonoBehaviour
         }
         catch (System.Exception)
         {
+            return;
         }
         obj = new Vector3(itemIN.transform.localScale.x + 0.3f, itemIN.transform.localScale.y + 0.3f, 0);
         objback= itemIN.transform.localScale;

@@ -685,11 +685,13 @@ public class MainGameScript : MonoBehaviour
         {
             Destroy(GERMSMainPANEL[0], 2f);
             NXTSEEN_FUN(3);
+            GERMS01 = GERMS02 = false;
         }
         if (GERMS03 && GERMS04)
         {
             Destroy(GERMSMainPANEL[1], 2f);
             NXTSEEN_FUN(3);
+            GERMS03 = GERMS04 = false;
         }
     }
     public void Scrollbar_FUn(int a)

@@ -78,7 +78,13 @@ public class EyeTests : World
         DragingScript brush = EyeScenes.Tool("Eyebrow Soiling", new Vector2(10, 6));
         Drag(brush, EyeScenes.Place("Eyebrow Soiling", new Vector2(-10, 6)).transform.position, 1.8f);
         Drag(brush, EyeScenes.Place("Eyebrow Soiling", new Vector2(-10, 8)).transform.position, 1.8f);
-        Drag(EyeScenes.Tool("Soiling", new Vector2(10, 9)), EyeScenes.Place("Soiling", new Vector2(-10, 9)).transform.position, 1.8f);
+        DragingScript soiling = EyeScenes.Tool("Soiling", new Vector2(10, 9));
+        ColliderScript soiled = EyeScenes.Place("Soiling", new Vector2(-10, 9));
+        Drag(soiling, soiled.transform.position, 0.5f);
+        float left = soiled.GetComponent<Image>().color.a;
+        Engine.Run(1f);
+        Assert.Equal(left, soiled.GetComponent<Image>().color.a);
+        Drag(soiling, soiled.transform.position, 1.8f);
         Drag(EyeScenes.Tool("rider", new Vector2(10, 12)), EyeScenes.Place("Germ01", new Vector2(-10, 12)).transform.position, 0.1f);
         Assert.True(eye.GERMSMainPANEL[1].activeSelf);
         eye.GermsFUn(2);
@@ -134,11 +140,13 @@ public class EyeTests : World
         DragingScript suction = EyeScenes.Tool("WhiteSpot", new Vector2(10, 9));
         Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot", new Vector2(-10, 9), typeof(BoxCollider2D)).transform.position, 3);
         Rub(suction, Placed<SuctionScript>("Spot", "WhiteSpot2", new Vector2(-10, 12), typeof(BoxCollider2D)).transform.position, 3);
-        for (int germ = 0; germ < 4; germ++) eye.GermsFUn(germ);
+        for (int germ = 0; germ < 3; germ++) eye.GermsFUn(germ);
         DragingScript spray = EyeScenes.Tool("spray", new Vector2(10, 15));
         Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 15)).transform.position, 6);
         Assert.Equal(2, eye.renrevik);
         Rub(spray, EyeScenes.Place("DERT", new Vector2(-10, 17)).transform.position, 6);
+        Assert.Equal(2, eye.renrevik);
+        eye.GermsFUn(3);
 
         Assert.Equal(3, eye.renrevik);
         Assert.True(eye.Face.activeSelf && !eye.FaceMACHINE.activeSelf && eye.ArrowBTN.activeSelf);
@@ -231,11 +239,15 @@ public class EyeTests : World
 
         blur.BTN_PRESS((right() + 1) % 4);
         Assert.Equal(1, Get<int>(blur, "mistakes"));
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < 5; i++)
         {
             Assert.False(blur.ARROWBTN.activeSelf);
             blur.BTN_PRESS(right());
         }
+        blur.BTN_PRESS((right() + 1) % 4);
+        Assert.False(blur.ARROWBTN.activeSelf);
+        Assert.Equal(2, Get<int>(blur, "mistakes"));
+        blur.BTN_PRESS(right());
         Assert.True(blur.ARROWBTN.activeSelf);
         Assert.Equal(7, eye.renrevik);
     }
