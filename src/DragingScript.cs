@@ -968,7 +968,7 @@ public class DragingScript : MonoBehaviour
                     transform.GetChild(transform.childCount - 1).position = new Vector2(Pos.x, Pos.y+0.1f);
                     scale = transform.GetChild(1).transform.GetChild(0).localScale;
                     Pos = transform.GetChild(1).transform.GetChild(0).position;
-                    transform.GetChild(transform.childCount - 1).position = new Vector2(Pos.x, Pos.y+0.1f);
+                    transform.GetChild(1).transform.GetChild(0).position = new Vector2(Pos.x, Pos.y+0.1f);
                     transform.GetChild(1).transform.GetChild(0).localScale = new Vector2(1f, scale.y + 0.1f);
                     A++;
                 }

@@ -853,7 +853,8 @@ public class GAMEMANAGERScript : MonoBehaviour {
                 break;
             case 5:
                 yield return new WaitForSeconds(1.5f);
-                Time.timeScale = 0f;
+                if (PAUSE.activeSelf)
+                    Time.timeScale = 0f;
                 break;
             case 6:
                 yield return new WaitForSeconds(1f);

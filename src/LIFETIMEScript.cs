@@ -16,7 +16,7 @@ public class LIFETIMEScript : MonoBehaviour {
         {
             if (BAR.GetComponent<Image>().fillAmount > 0)
             {
-                BAR.GetComponent<Image>().fillAmount -= 0.000075f;
+                BAR.GetComponent<Image>().fillAmount -= 0.0045f * Time.deltaTime;
             }
             else
             {

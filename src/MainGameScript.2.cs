@@ -933,9 +933,9 @@ public class MainGameScript : MonoBehaviour
                 GreatJobText.text = "Du hast eine tolle Arbeit geleistet";
                 NoThanksText.text = "Nein Danke";
                 NoThanksText1.text = "Nein Danke";
-                WatchVideoText.text = "Kaufe Münzen";
-                WatchVideoText1.text = "Kaufe Münzen";
-                BuyCoinsText.text = "Buy Coins";
+                WatchVideoText.text = "Video ansehen";
+                WatchVideoText1.text = "Video ansehen";
+                BuyCoinsText.text = "Kaufe Münzen";
                 WatchToUnlockCharacterText.text = "Video ansehen, um einen neuen Charakter freizuschalten.";
                 SelectPatientText.text = "PATIENT WÄHLEN";
                 UnlockCharacterText.text = "Schalte den neuen Charakter frei";

@@ -303,9 +303,9 @@ public class selection : MonoBehaviour
                 NoThanksText.text = "Nein Danke";
                 NoThanksText1.text = "Nein Danke";
                 NoThanksText2.text = "Nein Danke";
-                WatchVideoText.text = "Kaufe Münzen";
-                WatchVideoText1.text = "Kaufe Münzen";
-                BuyCoinsText.text = "Buy Coins";
+                WatchVideoText.text = "Video ansehen";
+                WatchVideoText1.text = "Video ansehen";
+                BuyCoinsText.text = "Kaufe Münzen";
                 WatchToUnlockCharacterText.text = "Video ansehen, um einen neuen Charakter freizuschalten.";
                 BuyText.text = "Kaufen";
                 UnlockCharacterText.text = "Schalte den neuen Charakter frei";

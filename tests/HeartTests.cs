@@ -186,6 +186,11 @@ public class HeartOperationTests : World
         game.Resume_BTN();
         Assert.Equal(1f, Time.timeScale);
         Assert.False(game.PAUSE.activeSelf);
+        game.PAUSE_BTN();
+        Engine.Run(0.5f);
+        game.Resume_BTN();
+        Engine.Run(1.2f);
+        Assert.Equal(1f, Time.timeScale);
 
         game.Settings_BTN();
         game.Settings_BTN();
