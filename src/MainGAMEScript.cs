@@ -199,9 +199,10 @@ public class MainGAMEScript : MonoBehaviour
             BTNs.transform.GetChild(0).GetComponent<Animation>().Stop();
         }
     }
+    IEnumerator pipeCO;
     public void pipeFUN()
     {
-        StartCoroutine(pipe());
+        StartCoroutine(pipeCO = pipe());
     }
 
     /// <summary>
@@ -333,8 +334,8 @@ public class MainGAMEScript : MonoBehaviour
 
     public void pipeENDCO()
     {
-        StopCoroutine(pipe());
-        StartCoroutine(pipe());
+        StopCoroutine(pipeCO);
+        StartCoroutine(pipeCO = pipe());
     }
     /// <summary>
     /// Delayed step handler. Case 1 opens the filling panel after 0.8 s and hides the Spot image
@@ -635,13 +636,13 @@ public class MainGAMEScript : MonoBehaviour
         rewardedvdopanel.SetActive(false);
     }
     /// <summary>
-    /// Stores currentCoins plus 60 as the new balance. It then starts the count-up 1.1 s later and
-    /// asks AdsManager for an ad after 2 s.
+    /// Adds 60 to the stored balance and aims the count-up at currentCoins plus 60. It then starts
+    /// the count-up 1.1 s later and asks AdsManager for an ad after 2 s.
     /// </summary>
     public void cmpltbtn()
     {
         IncreasedCoins = currentCoins + 60;
-        PlayerPrefs.SetInt("coins", IncreasedCoins);
+        PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 60);
         PlayerPrefs.Save();
         competepanel.SetActive(true);
         
@@ -742,9 +743,9 @@ public class MainGAMEScript : MonoBehaviour
                 GreatJobText.text = "Du hast eine tolle Arbeit geleistet";
                 NoThanksText.text = "Nein Danke";
                 NoThanksText1.text = "Nein Danke";
-                WatchVideoText.text = "Kaufe Münzen";
-                WatchVideoText1.text = "Kaufe Münzen";
-                BuyCoinsText.text = "Buy Coins";
+                WatchVideoText.text = "Video ansehen";
+                WatchVideoText1.text = "Video ansehen";
+                BuyCoinsText.text = "Kaufe Münzen";
                 WatchToUnlockCharacterText.text = "Video ansehen, um einen neuen Charakter freizuschalten.";
                 CongratulationsText.text = "Herzliche Glückwünsche";
                 UnlockCharacterText.text = "Schalte den neuen Charakter frei";

@@ -858,7 +858,7 @@ public class MainGameScript : MonoBehaviour
     {
         IncreasedCoins = currentCoins + 60;
 
-        PlayerPrefs.SetInt("coins", IncreasedCoins);
+        PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 60);
         PlayerPrefs.Save();
         completepanel.SetActive(true);
         FindObjectOfType<SoundManager>().SurgeryCompletedSound();

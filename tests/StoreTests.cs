@@ -71,7 +71,7 @@ public class StoreTests : World
     }
 
     [Fact]
-    public void TheCoinsVideoPaysTheFeeOfTheNextPatientInTheEyeHandAndDentist()
+    public void TheCoinsVideoPaysTheFeeOfTheNextPatientAndIsKeptWhenTheTreatmentCompletesInTheEyeHandAndDentist()
     {
         FirstScene.Managers();
         Engine.Step();
@@ -84,16 +84,20 @@ public class StoreTests : World
         hand.gameObject.SetActive(true);
         Engine.Step();
 
-        foreach (var (patient, video) in new (System.Action, System.Action)[] {
-            (() => dentist.Selction_panel_BTN(0), dentist.watchvideoForCoins),
-            (() => eye.PanelSelection_FUN(0), eye.watchvideoForCoins),
-            (() => hand.Character_SElection(0), hand.watchvideoForCoins) })
+        foreach (var (patient, video, complete) in new (System.Action, System.Action, System.Action)[] {
+            (() => dentist.Selction_panel_BTN(0), dentist.watchvideoForCoins, dentist.cmpltbtn),
+            (() => eye.PanelSelection_FUN(0), eye.watchvideoForCoins, eye.completebtnpressed),
+            (() => hand.Character_SElection(0), hand.watchvideoForCoins, null) })
         {
             PlayerPrefs.SetInt("coins", 10);
             patient();
             video();
             patient();
             Assert.Equal(30, PlayerPrefs.GetInt("coins"));
+            if (complete == null) continue;
+            video();
+            complete();
+            Assert.Equal(140, PlayerPrefs.GetInt("coins"));
         }
     }
 
