@@ -180,7 +180,7 @@ public class MainGameManagerScript : MonoBehaviour {
 		if (A && B && C && D && E) 
 		{
 			IncreasedCoins = currentCoins + 60;
-			PlayerPrefs.SetInt("coins",IncreasedCoins);
+			PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins") + 60);
 			PlayerPrefs.Save();
 			compeletlevel.SetActive(true);
 			FindObjectOfType<SoundManager> ().SurgeryCompletedSound ();
@@ -257,7 +257,7 @@ public class MainGameManagerScript : MonoBehaviour {
 				coins = PlayerPrefs.GetInt ("coins") - 30;
 				currentCoins = coins;
 				CompleteCoinsText.text=temp.ToString();
-				coinstxt.text = temp.ToString ();
+				coinstxt.text = coins.ToString ();
 				PlayerPrefs.SetInt ("coins", coins);
 				PlayerPrefs.Save ();
 				Debug.Log (PlayerPrefs.GetInt ("coins"));
@@ -587,9 +587,9 @@ public class MainGameManagerScript : MonoBehaviour {
 			GreatJobText.text = "Du hast eine tolle Arbeit geleistet";
 			NoThanksText.text = "Nein Danke";
 			NoThanksText1.text = "Nein Danke";
-			WatchVideoText.text = "Kaufe Münzen";
-			WatchVideoText1.text = "Kaufe Münzen";
-			BuyCoinsText.text = "Buy Coins";
+			WatchVideoText.text = "Video ansehen";
+			WatchVideoText1.text = "Video ansehen";
+			BuyCoinsText.text = "Kaufe Münzen";
 			WatchToUnlockCharacterText.text = "Video ansehen, um einen neuen Charakter freizuschalten.";
 			UnlockCharacterText.text = "Schalte den neuen Charakter frei";
 			SorryOutOfCoinsCoinsText.text = "Entschuldigung, du bist NICHT MÜNZEN";

@@ -41,6 +41,7 @@ public class backHandScript : MonoBehaviour
             
             GetComponent<Image>().fillAmount += 0.01f;
             if(GetComponent<Image>().fillAmount == 1){
+                BandageChk = false;
                 StartCoroutine(W8());
             }
         }
@@ -239,7 +240,7 @@ public class backHandScript : MonoBehaviour
         {
             if (col.tag == "CottonsNail")
             {
-                CottonsNailChk = true;
+                CottonsNailChk = false;
                 if (temp.a <= 0)
                 {
                     Destroy(gameObject, 1);

@@ -191,6 +191,7 @@ public class HandTests : World
         Drag(tools[4], places[4].transform.position, 1.8f);
         Engine.Run(2.1f);
 
+        Assert.Single(Engine.Lines, "Animation: Back of the hand plays bandageGoneAnimation");
         Assert.True(hand.compeletlevel.activeSelf);
         Assert.Equal(130, PlayerPrefs.GetInt("coins"));
         Engine.Run(3.6f);

@@ -87,14 +87,13 @@ public class StoreTests : World
         foreach (var (patient, video, complete) in new (System.Action, System.Action, System.Action)[] {
             (() => dentist.Selction_panel_BTN(0), dentist.watchvideoForCoins, dentist.cmpltbtn),
             (() => eye.PanelSelection_FUN(0), eye.watchvideoForCoins, eye.completebtnpressed),
-            (() => hand.Character_SElection(0), hand.watchvideoForCoins, null) })
+            (() => hand.Character_SElection(0), hand.watchvideoForCoins, () => { for (int work = 0; work < 5; work++) hand.compleat_game(work); }) })
         {
             PlayerPrefs.SetInt("coins", 10);
             patient();
             video();
             patient();
             Assert.Equal(30, PlayerPrefs.GetInt("coins"));
-            if (complete == null) continue;
             video();
             complete();
             Assert.Equal(140, PlayerPrefs.GetInt("coins"));
