@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 public static class FirstScene
 {
-    /// <summary>The scene names in build order: src/ loads the eye operation as 1 and LoadingGame as 3.</summary>
+    /// <summary>The scene names in build order: src/ loads the eye operation as 1.</summary>
     public static readonly string[] BuildList =
     {
         "DoctorIntro", "EyeMainGame", "Menu", "LoadingGame", "SelectGamePlay",

@@ -102,8 +102,8 @@ public class LoadingGameManager:MonoBehaviour
                         break;
 
                     case 4:
-                        DoctorDescription.text = "I hope you are well, young doctor, I am Dr. Alexander and I seriously need"
-                                                + " your help for this operation.";
+                        DoctorDescription.text = "J'espère que vous allez bien, jeune docteur, je suis le Dr Alexander et j'ai"
+                                                + " sérieusement besoin de votre aide pour cette opération.";
                         break;
                 }
 
@@ -177,11 +177,11 @@ public class LoadingGameManager:MonoBehaviour
                         break;
 
                     case 3:
-                        DoctorDescription.text = "Thank you for joining me, I'm Dr. Sarah, and your experience here is necessary";
+                        DoctorDescription.text = "Спасибо, что присоединились ко мне, я доктор Сара, и здесь нужен ваш опыт";
                         break;
 
                     case 4:
-                        DoctorDescription.text = "I hope you have done well, doctor, I am Dr. Alexander, and I really need your help in this operation.";
+                        DoctorDescription.text = "Надеюсь, у вас всё хорошо, доктор, я доктор Александр, и мне очень нужна ваша помощь в этой операции.";
                         break;
                 }
 

@@ -100,7 +100,6 @@ public class SelectOperationManager : MonoBehaviour
     void ChangeScene()
     {
         Initiate.Fade("LoadingGame", Color.black, 4.0f);
-        UnityEngine.SceneManagement.SceneManager.LoadScene(3);
 
     }
     public void OnScrolling()
