@@ -872,7 +872,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
         switch (PlayerPrefs.GetInt("CurrentLanguage"))
         {
-            case 1:
+            case (int)Language.English:
                 ReplayText.text = "Replay";
                 NextText.text = "Next";
                 HomeText.text = "Home";
@@ -885,7 +885,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
                 break;
 
-            case 2:
+            case (int)Language.French:
                 ReplayText.text = "Rejouer";
                 NextText.text = "Suivante";
                 HomeText.text = "Accueil";
@@ -899,7 +899,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
                 break;
 
-            case 3:
+            case (int)Language.German:
                 ReplayText.text = "Wiederholung";
                 NextText.text = "Nächster";
                 HomeText.text = "Zuhause";
@@ -912,7 +912,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
                 break;
 
-            case 4:
+            case (int)Language.Portuguese:
                 ReplayText.text = "voltar a realizar";
                 NextText.text = "Próximo";
                 HomeText.text = "Casa";
@@ -925,7 +925,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
                 break;
 
-            case 5:
+            case (int)Language.Russian:
                 ReplayText.text = "переигровка";
                 NextText.text = "следующий";
                 HomeText.text = "Главная";

@@ -56,7 +56,7 @@ public class LoadingGameManager:MonoBehaviour
     {
         switch(PlayerPrefs.GetInt("CurrentLanguage"))
         {
-            case 1:
+            case (int)Language.English:
                 OperationName.text = "Getting Components Ready.";
                 LoadingText.text = "Loading...";
                 switch (PlayerPrefs.GetInt("OperationType"))
@@ -82,7 +82,7 @@ public class LoadingGameManager:MonoBehaviour
 
                 break;
 
-            case 2:
+            case (int)Language.French:
                 OperationName.text = "Préparer les composants.";
                 LoadingText.text = "Chargement...";
                 switch (PlayerPrefs.GetInt("OperationType"))
@@ -109,7 +109,7 @@ public class LoadingGameManager:MonoBehaviour
 
                 break;
 
-            case 3:
+            case (int)Language.German:
                 OperationName.text = "Komponenten vorbereiten.";
                 LoadingText.text = "Wird geladen...";
                 switch (PlayerPrefs.GetInt("OperationType"))
@@ -137,7 +137,7 @@ public class LoadingGameManager:MonoBehaviour
 
                 break;
 
-            case 4:
+            case (int)Language.Portuguese:
                 OperationName.text = "Preparando os Componentes";
                 LoadingText.text = "Carregando...";
                 switch (PlayerPrefs.GetInt("OperationType"))
@@ -163,7 +163,7 @@ public class LoadingGameManager:MonoBehaviour
 
                 break;
 
-            case 5:
+            case (int)Language.Russian:
                 OperationName.text = "Получение готовых комплектующих.";
                 LoadingText.text = "загрузка...";
                 switch (PlayerPrefs.GetInt("OperationType"))

@@ -527,7 +527,7 @@ public class MainGameManagerScript : MonoBehaviour {
 		switch (CurrentLanguage) {
 		case 0:
 			break;
-		case 1:
+		case (int)Language.English:
 			// English
 
 			CongratulationsText.text = "Congratulations";
@@ -550,7 +550,7 @@ public class MainGameManagerScript : MonoBehaviour {
 			InsuffecientCoinsText.text = "Insufficient Coins";
 
 			break;
-		case 2:
+		case (int)Language.French:
 			// French
 
 			CongratulationsText.text = "Toutes nos félicitations";
@@ -573,7 +573,7 @@ public class MainGameManagerScript : MonoBehaviour {
 			InsuffecientCoinsText.text = "Dollars insuffisants";
 
 			break;
-		case 3:
+		case (int)Language.German:
 			// Germany
 
 			CongratulationsText.text = "Herzliche Glückwünsche";
@@ -596,7 +596,7 @@ public class MainGameManagerScript : MonoBehaviour {
 			InsuffecientCoinsText.text = "Unzureichende Münzen";
 
 			break;
-		case 4:
+		case (int)Language.Portuguese:
 			// Portuguese
 
 			CongratulationsText.text = "Parabéns";
@@ -619,7 +619,7 @@ public class MainGameManagerScript : MonoBehaviour {
 			InsuffecientCoinsText.text = "Moedas Insuficientes";
 
 			break;
-		case 5:
+		case (int)Language.Russian:
 			// Russian
 
 			CongratulationsText.text = "Поздравляю";

@@ -891,7 +891,7 @@ public class MainGameScript : MonoBehaviour
     {
         switch (PlayerPrefs.GetInt("CurrentLanguage"))
         {
-            case 1:
+            case (int)Language.English:
                 ReplayText.text = "Replay";
                 NextText.text = "Next";
                 HomeText.text = "Home";
@@ -909,7 +909,7 @@ public class MainGameScript : MonoBehaviour
                 CongratulationsText.text = "Congratulations";
 
                 break;
-            case 2:     //french
+            case (int)Language.French:
                 ReplayText.text = "Rejouer";
                 NextText.text = "Suivante";
                 HomeText.text = "Accueil";
@@ -926,7 +926,7 @@ public class MainGameScript : MonoBehaviour
                 InsuffecientCoinsText.text = "Dollars insuffisants";
                 CongratulationsText.text = "Toutes nos félicitations";
                 break;
-            case 3:     //german
+            case (int)Language.German:
                 ReplayText.text = "Wiederholung";
                 NextText.text = "Nächster";
                 HomeText.text = "Zuhause";
@@ -943,7 +943,7 @@ public class MainGameScript : MonoBehaviour
                 InsuffecientCoinsText.text = "Unzureichende Münzen";
                 CongratulationsText.text = "Herzliche Glückwünsche";
                 break;
-            case 4:     //portugese
+            case (int)Language.Portuguese:
                 ReplayText.text = "voltar a realizar";
                 NextText.text = "Próximo";
                 HomeText.text = "Casa";
@@ -960,7 +960,7 @@ public class MainGameScript : MonoBehaviour
                 InsuffecientCoinsText.text = "Moedas Insuficientes";
                 CongratulationsText.text = "Parabéns";
                 break;
-            case 5:     //russian
+            case (int)Language.Russian:
                 ReplayText.text = "переигровка";
                 NextText.text = "следующий";
                 HomeText.text = "Главная";

@@ -27,7 +27,7 @@ public class MenuLoadingManager:MonoBehaviour
         StartCoroutine(Typing());
         Doctors[DoctorIndex].SetActive(true);
         Doctors[DoctorIndex].GetComponent<Animation>().Play();
-        PlayerPrefs.SetInt("CurrentLanguage", 1);
+        PlayerPrefs.SetInt("CurrentLanguage", (int)Language.English);
         PlayerPrefs.Save();
         FindObjectOfType<AdsManager>().hideBannerAd();
     }

@@ -265,7 +265,7 @@ public class selection : MonoBehaviour
     {
         switch (PlayerPrefs.GetInt("CurrentLanguage"))
         {
-            case 1:
+            case (int)Language.English:
                 NoThanksText.text = "NO Thanks";
                 NoThanksText1.text = "NO Thanks";
                 NoThanksText2.text = "NO Thanks";
@@ -282,7 +282,7 @@ public class selection : MonoBehaviour
                 SelectSurgeryText.text = "SELECT SURGERY";
                 break;
 
-            case 2:
+            case (int)Language.French:
                 NoThanksText.text = "Non merciu";
                 NoThanksText1.text = "Non merciu";
                 NoThanksText2.text = "Non merciu";
@@ -299,7 +299,7 @@ public class selection : MonoBehaviour
                 SelectSurgeryText.text = "CHOISIR LA CHIRURGIE";
                 break;
 
-            case 3:
+            case (int)Language.German:
                 NoThanksText.text = "Nein Danke";
                 NoThanksText1.text = "Nein Danke";
                 NoThanksText2.text = "Nein Danke";
@@ -316,7 +316,7 @@ public class selection : MonoBehaviour
                 SelectSurgeryText.text = "CHIRURGIE AUSWÄHLEN";
                 break;
 
-            case 4:
+            case (int)Language.Portuguese:
                 NoThanksText.text = "Não, obrigado";
                 NoThanksText1.text = "Não, obrigado";
                 NoThanksText2.text = "Não, obrigado";
@@ -333,7 +333,7 @@ public class selection : MonoBehaviour
                 SelectSurgeryText.text = "SELECIONE A CIRURGIA";
                 break;
 
-            case 5:
+            case (int)Language.Russian:
                 NoThanksText.text = "Нет, спасибо";
                 NoThanksText1.text = "Нет, спасибо";
                 NoThanksText2.text = "Нет, спасибо";
