@@ -152,7 +152,7 @@ public class ColliderScript : MonoBehaviour
     {
         if (PlayerPrefs.GetString("SELECTION") == "dentist")
         {
-            #region part 13
+            #region Dentist
 
             if (col.tag == "Spot")
             {
@@ -455,7 +455,7 @@ public class ColliderScript : MonoBehaviour
         }
         #endregion
 
-        #region part 14
+        #region Eye
 
         if (PlayerPrefs.GetString("SELECTION") == "eye")
         {
@@ -689,7 +689,7 @@ public class ColliderScript : MonoBehaviour
         }
         #endregion
 
-        #region part-15
+        #region Hand
 
 
         if (PlayerPrefs.GetString("SELECTION") == "hand")
@@ -1047,7 +1047,7 @@ public class ColliderScript : MonoBehaviour
     void OnTriggerExit2D(Collider2D col)
     {
 
-        #region part 13
+        #region Dentist
 
 
         if (tag == "Tweezer")
@@ -1096,7 +1096,7 @@ public class ColliderScript : MonoBehaviour
         }
         #endregion
 
-        #region part 14
+        #region Eye
 
         if (col.tag == "tissue paper" && tag == "tissue paper")
         {
@@ -1201,7 +1201,7 @@ public class ColliderScript : MonoBehaviour
 
         #endregion
 
-        #region part 15
+        #region Hand
 
         if (tag == "Soiling" && col.tag == "Ice Pack")
         {
