@@ -132,7 +132,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
         sound = GameObject.Find("SoundManager").GetComponent<SoundManager>();
 
         currentCoins = PlayerPrefs.GetInt("coins");
-        IncreasedCoins = (currentCoins + 60);
+        IncreasedCoins = currentCoins + 60;
         CompleteCoinsText.text = currentCoins.ToString();
         selected_level = PlayerPrefs.GetInt("selected_level");
      
@@ -788,18 +788,15 @@ public class GAMEMANAGERScript : MonoBehaviour {
     }
     public void Settings_BTN() {
 
-        bool a = true;
-
         sound.heart_smallBTNS_fun();
-        a = setCHK;
-        if (a == false)
+        if (setCHK == false)
         {
 
             setCHK = true;
             Settings.GetComponent<Animation>().Play("BTNS_00Animation");
         }
 
-        else if (a == true)
+        else if (setCHK == true)
         {
             setCHK = false;
             Settings.GetComponent<Animation>().Play("BTNS_01Animation");

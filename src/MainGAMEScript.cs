@@ -220,7 +220,7 @@ public class MainGAMEScript : MonoBehaviour
                 // text starts at temp, the balance loaded in Start.
                 coins = PlayerPrefs.GetInt("coins") - 30;
                 currentCoins = coins;
-                CompleteCoinsText.text = (temp).ToString();
+                CompleteCoinsText.text = temp.ToString();
                 PlayerPrefs.SetInt("coins", coins);
                 PlayerPrefs.Save();
                 Debug.Log(PlayerPrefs.GetInt("coins"));

@@ -373,16 +373,16 @@ public class MainGameManagerScript : MonoBehaviour {
 			CharacterEXP_fun ();
 			GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_Water_Drops_fun ();
 			switch (cc) {
-			case (1):
+			case 1:
 				Dropper.GetComponent<Animation> ().Play ("PimpleDrop1waterAnimation");
 				break;
-			case (2):
+			case 2:
 				Dropper.GetComponent<Animation> ().Play ("PimpleDrop2waterAnimation");
 				break;
-			case (3):
+			case 3:
 				Dropper.GetComponent<Animation> ().Play ("PimpleDrop3waterAnimation");
 				break;
-			case (4):
+			case 4:
 				Dropper.GetComponent<Animation> ().Play ("PimpleDrop4waterAnimation");
 				break;
 
@@ -523,8 +523,7 @@ public class MainGameManagerScript : MonoBehaviour {
 	}
 	public void LanguageManager ()
 	{
-		int CurrentLanguage = PlayerPrefs.GetInt ("CurrentLanguage");
-		switch (CurrentLanguage) {
+		switch (PlayerPrefs.GetInt ("CurrentLanguage")) {
 		case 0:
 			break;
 		case (int)Language.English:

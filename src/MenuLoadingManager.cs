@@ -48,7 +48,7 @@ public class MenuLoadingManager:MonoBehaviour
     {
         yield return new WaitForSeconds(0.01f);
 
-        foreach (char i in TutorialString.ToCharArray())
+        foreach (char i in TutorialString)
         {
             DoctorDescription.text += i;
             yield return new WaitForSeconds(0.03f);

@@ -12,7 +12,7 @@ public class TypewriterText : MonoBehaviour {
 	void Start()
 	{
         Time.timeScale = 1;
-		TutorialString = "Patient Is In Critical Condition, Handle With Care!".ToString();
+		TutorialString = "Patient Is In Critical Condition, Handle With Care!";
 
 		TypewriterDisplayText = GetComponent<Text>();
 
@@ -23,10 +23,10 @@ public class TypewriterText : MonoBehaviour {
 	{
         yield return new WaitForSeconds(2f);
         GameObject.Find("SoundManager").GetComponent<SoundManager>().heart_heart_doctor_fun();
-        foreach (char cha in TutorialString.ToCharArray())
+        foreach (char cha in TutorialString)
 		{
 
-			TypewriterDisplayText.text += cha.ToString();
+			TypewriterDisplayText.text += cha;
 
 			yield return new WaitForSeconds(0.05f);
 
