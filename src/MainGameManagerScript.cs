@@ -40,12 +40,12 @@ public class MainGameManagerScript : MonoBehaviour {
 	public GameObject backHand;
 	public GameObject NailWork;
 	public GameObject BG;
-	int ChARAC;
-	bool A=false;
-	bool B=false;
-	bool C=false;
-	bool D=false;
-	bool E=false;
+	int chosenCharacter;
+	bool laserDone=false;
+	bool cottonDone=false;
+	bool skinRemoverDone=false;
+	bool nailWorkDone=false;
+	bool bandageDone=false;
 
 
 
@@ -143,10 +143,10 @@ public class MainGameManagerScript : MonoBehaviour {
 	}
 
 
-	public void examBoard_fun(int a)
+	public void examBoard_fun(int hint)
 	{
 		if (PlayerPrefs.GetInt ("Hint") == 0) {
-			examBoard.transform.GetChild (0).GetComponent<Image> ().sprite = examBoardUI [a];
+			examBoard.transform.GetChild (0).GetComponent<Image> ().sprite = examBoardUI [hint];
 			examBoard.SetActive (true);
 			StartCoroutine (arsalan ());
 		}
@@ -157,27 +157,27 @@ public class MainGameManagerScript : MonoBehaviour {
 		examBoard.SetActive (false);
 	}
 
-	public void compleat_game(int a)
+	public void compleat_game(int step)
 	{
-		switch (a) {
+		switch (step) {
 		case 0:
-			A = true;
+			laserDone = true;
 			break;
 		case 1:
-			B = true;
+			cottonDone = true;
 			break;
 		case 2:
-			C = true;
+			skinRemoverDone = true;
 			break;
 		case 3:
-			D = true;
+			nailWorkDone = true;
 			break;
 		case 4:
-			E = true;
+			bandageDone = true;
 			break;
 
 		}
-		if (A && B && C && D && E) 
+		if (laserDone && cottonDone && skinRemoverDone && nailWorkDone && bandageDone) 
 		{
 			IncreasedCoins = currentCoins + 60;
 			PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins") + 60);
@@ -245,13 +245,13 @@ public class MainGameManagerScript : MonoBehaviour {
 		Initiate.Fade ("Menu", Color.black,3f);
 		GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_smallBTNS_fun ();
 	}
-	public void Character_SElection(int a)
+	public void Character_SElection(int character)
 	{
-		if (lockedimg [a].activeInHierarchy) 
+		if (lockedimg [character].activeInHierarchy) 
 		{
 			Debug.Log ("locked ");   
 		}
-		if (!lockedimg [a].activeInHierarchy) {
+		if (!lockedimg [character].activeInHierarchy) {
 
 			if (PlayerPrefs.GetInt ("coins") >= 30) {
 				coins = PlayerPrefs.GetInt ("coins") - 30;
@@ -261,7 +261,7 @@ public class MainGameManagerScript : MonoBehaviour {
 				PlayerPrefs.SetInt ("coins", coins);
 				PlayerPrefs.Save ();
 				Debug.Log (PlayerPrefs.GetInt ("coins"));
-					ChARAC = a;
+					chosenCharacter = character;
 					GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_buttonplay_fun ();
 					startForGAMEfun ();
 			} else {
@@ -286,18 +286,18 @@ public class MainGameManagerScript : MonoBehaviour {
 	}
 	public void Forwd_FUN()
 	{
-		ChARAC = 1;
-		CharacterMENU.GetComponent<Image> ().sprite = Character [ChARAC];
-		Characterhalf.GetComponent<Image> ().sprite = CharacterHalf [ChARAC];
-		expressionSmileCC.GetComponent<Image> ().sprite = expressionSmile [ChARAC];
+		chosenCharacter = 1;
+		CharacterMENU.GetComponent<Image> ().sprite = Character [chosenCharacter];
+		Characterhalf.GetComponent<Image> ().sprite = CharacterHalf [chosenCharacter];
+		expressionSmileCC.GetComponent<Image> ().sprite = expressionSmile [chosenCharacter];
 		GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_smallBTNS_fun ();
 	}
 	public void back_FUN()
 	{
-		ChARAC = 0;
-		CharacterMENU.GetComponent<Image> ().sprite = Character [ChARAC];
-		Characterhalf.GetComponent<Image> ().sprite = CharacterHalf [ChARAC];
-		expressionSmileCC.GetComponent<Image> ().sprite = expressionSmile [ChARAC];
+		chosenCharacter = 0;
+		CharacterMENU.GetComponent<Image> ().sprite = Character [chosenCharacter];
+		Characterhalf.GetComponent<Image> ().sprite = CharacterHalf [chosenCharacter];
+		expressionSmileCC.GetComponent<Image> ().sprite = expressionSmile [chosenCharacter];
 		GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_smallBTNS_fun ();
 
 	}
@@ -307,7 +307,7 @@ public class MainGameManagerScript : MonoBehaviour {
 		Doctor.SetActive(true);
 		Select_Character.SetActive(false);
 		maingamePanel.SetActive(true);
-		PlayerPrefs.SetInt("cha",ChARAC);
+		PlayerPrefs.SetInt("cha",chosenCharacter);
 		PlayerPrefs.Save();
 
 		Soiling[Random.Range(0,Soiling.Length)].SetActive(true);
@@ -317,14 +317,14 @@ public class MainGameManagerScript : MonoBehaviour {
 	}
 	void Pimples_FUn()
 	{
-		int cc=Random.Range(0,Pimple.Length);
-		int cc2=Random.Range(0,Pimple.Length);
-		if (cc == cc2) {
+		int first=Random.Range(0,Pimple.Length);
+		int second=Random.Range(0,Pimple.Length);
+		if (first == second) {
 			Pimples_FUn ();
 			return;
 		}
-		Pimple[cc].SetActive(true);
-		Pimple[cc2].SetActive(true);
+		Pimple[first].SetActive(true);
+		Pimple[second].SetActive(true);
 
 	}
 	public void NxtBTnopen()
@@ -365,14 +365,14 @@ public class MainGameManagerScript : MonoBehaviour {
 	public void Dropper_FUN()
 	{
 		
-			int cc = PlayerPrefs.GetInt ("pimple");
+			int pimple = PlayerPrefs.GetInt ("pimple");
 
 		if (dropCount<4) {
 			Debug.Log ("ddd");
 			Dropper.transform.GetChild (0).GetComponent<Button> ().enabled =false;
 			CharacterEXP_fun ();
 			GameObject.Find ("SoundManager").GetComponent<SoundManager> ().hand_Water_Drops_fun ();
-			switch (cc) {
+			switch (pimple) {
 			case 1:
 				Dropper.GetComponent<Animation> ().Play ("PimpleDrop1waterAnimation");
 				break;
@@ -388,15 +388,15 @@ public class MainGameManagerScript : MonoBehaviour {
 
 			}
 			dropCount++;
-			StartCoroutine (W8 (cc));
+			StartCoroutine (W8 (pimple));
 		}
 	}
-	IEnumerator W8(int cca)
+	IEnumerator W8(int pimple)
 	{
 		yield return new WaitForSeconds (1f);
-		Color temp = Pimple [cca - 1].GetComponent<Image> ().color;
-		temp.a = temp.a - 0.4f;
-		Pimple [cca - 1].GetComponent<Image> ().color = temp;
+		Color color = Pimple [pimple - 1].GetComponent<Image> ().color;
+		color.a = color.a - 0.4f;
+		Pimple [pimple - 1].GetComponent<Image> ().color = color;
 		if (dropCount==4) 
 		{
 			dropCount = 1;
@@ -404,11 +404,11 @@ public class MainGameManagerScript : MonoBehaviour {
 			Dropper.GetComponent<DragingScript> ().enabled = true;
 			Dropper.GetComponent<DragingScript> ().upBTNfun ();
 		}
-			if (temp.a < 0f) {
-			Pimple [cca - 1].transform.GetChild (0).GetComponent<ParticleSystem> ().startColor = new Color (Random.value, Random.value, Random.value);
-			Pimple [cca - 1].transform.GetChild (0).GetComponent<ParticleSystem> ().Play ();
+			if (color.a < 0f) {
+			Pimple [pimple - 1].transform.GetChild (0).GetComponent<ParticleSystem> ().startColor = new Color (Random.value, Random.value, Random.value);
+			Pimple [pimple - 1].transform.GetChild (0).GetComponent<ParticleSystem> ().Play ();
 				yield return new WaitForSeconds (1f);
-				Pimple [cca - 1].SetActive (false);
+				Pimple [pimple - 1].SetActive (false);
 			}
 		if (dropCount<4) {
 			Dropper.transform.GetChild (0).GetComponent<Button> ().enabled =true;
@@ -442,7 +442,7 @@ public class MainGameManagerScript : MonoBehaviour {
 	}
 
 
-	public void watchvideo(int a)
+	public void watchvideo(int character)
 	{
 
 		if (FindObjectOfType<AdsManager>().isRewardedVideoAvailable())
@@ -454,7 +454,7 @@ public class MainGameManagerScript : MonoBehaviour {
 			FindObjectOfType<PopUpManager> ().popUpMessageText.text = "Sorry, we're unable to fatch rewarded video at this moment. Please stay connected with internet.";
 
 		}
-		CharacterIndex=a;
+		CharacterIndex=character;
 	}
 	public void WatchVideo()
 	{

@@ -63,9 +63,9 @@ public class XRayScript : MonoBehaviour {
 	public void Xray_FUN()
 	{
 		XrayChk++;
-		StartCoroutine (W7 ());
+		StartCoroutine (CloseXRay ());
 	}
-	IEnumerator W7()
+	IEnumerator CloseXRay()
 	{
 
 		if (XrayChk>=5) {
@@ -106,10 +106,10 @@ public class XRayScript : MonoBehaviour {
 			GameObject.Find ("X-ray").GetComponent<XRayScript> ().Xray_FUN ();
 		}
 	}
-	void particalFUN(ParticleSystem my)
+	void particalFUN(ParticleSystem particles)
 	{
-		my.startColor = new Color (Random.value, Random.value, Random.value);
-		my.Play ();
+		particles.startColor = new Color (Random.value, Random.value, Random.value);
+		particles.Play ();
 
 	}
 	int TrayOut=1;

@@ -12,7 +12,7 @@ public class backHandScript : MonoBehaviour
     private bool CottonChk;
     private bool CottonsNailChk;
     private bool Scrapperchk;
-    private bool getChk = true;
+    private bool gelChk = true;
     Color temp;
 
     private bool drip = true;
@@ -63,10 +63,10 @@ public class backHandScript : MonoBehaviour
         GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().compleat_game(4);
     }
 
-    void particalFUN(ParticleSystem my)
+    void particalFUN(ParticleSystem particles)
     {
-        my.startColor = new Color(Random.value, Random.value, Random.value);
-        my.Play();
+        particles.startColor = new Color(Random.value, Random.value, Random.value);
+        particles.Play();
     }
 
     private void OnTriggerEnter2D(Collider2D col)
@@ -98,7 +98,7 @@ public class backHandScript : MonoBehaviour
 
         if (tag == "Gel")
         {
-            if (col.tag == "Gel" && getChk)
+            if (col.tag == "Gel" && gelChk)
             {
                 GameObject.Find("SoundManager").GetComponent<SoundManager>().hand_tube_fun();
                 col.transform.GetChild(0).GetComponent<Image>().enabled = true;
@@ -199,10 +199,10 @@ public class backHandScript : MonoBehaviour
         }
         if (tag == "Gel")
         {
-            if (col.tag == "Gel" && getChk)
+            if (col.tag == "Gel" && gelChk)
             {
                 col.GetComponent<Animation>().Play();
-                getChk = false;
+                gelChk = false;
             }
         }
         if (tag == "Bandage")

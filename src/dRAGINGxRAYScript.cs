@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class dRAGINGxRAYScript : MonoBehaviour
 {
     private Vector3 startPosition;
-    private bool ABC;
+    private bool dragging;
     private GameObject[] BonePos;
 
     public void w8()
@@ -14,7 +14,7 @@ public class dRAGINGxRAYScript : MonoBehaviour
 
     public void OneDown()
     {
-        ABC = true;
+        dragging = true;
     }
 
     void Update()
@@ -22,10 +22,10 @@ public class dRAGINGxRAYScript : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             transform.position = startPosition;
-            ABC = false;
+            dragging = false;
         }
 
-        if (Input.GetButton("Fire1") && ABC)
+        if (Input.GetButton("Fire1") && dragging)
         {
             Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             transform.position = new Vector3(pos.x, pos.y, startPosition.z);
