@@ -23,14 +23,14 @@ public class MainGAMEScript : MonoBehaviour
     bool Musicchk = true, germs1, germs2, germs3, germs4, BTNSCHK, checkBack;
     public GameObject[] Characters, MouthOpenCHAR, PANELGerms, tRAYbtn, selectEYEclose;
     /// <summary>
-    /// d counts X-ray closings starting from 1; see colseXRayPanel for how it is used.
+    /// xRayCloses counts X-ray closings starting from 1; see colseXRayPanel for how it is used.
     /// </summary>
-    int d = 1, renrevik = 1;
+    int xRayCloses = 1, renrevik = 1;
     /// <summary>
     /// Step flags set by REPLAYGAMEfun cases 1 to 12; all twelve are cleared together once every
     /// one of them is set.
     /// </summary>
-    bool A1, B1, C1, D1, E1, F1, G1, H1, I1, J1, K1, L1;
+    bool step1, step2, step3, step4, step5, step6, step7, step8, step9, step10, step11, step12;
 
     /// <summary>
     /// Cleared when a patient appears and when the germ, X-ray and filling steps finish; nothing in
@@ -206,13 +206,13 @@ public class MainGAMEScript : MonoBehaviour
     }
 
     /// <summary>
-    /// a indexes lockedimg, Characters and MouthOpenCHAR alike. Tapping a locked patient only
+    /// patient indexes lockedimg, Characters and MouthOpenCHAR alike. Tapping a locked patient only
     /// records CharacterIndex. Otherwise at least 30 stored coins are needed; with fewer, the coin
     /// panel opens instead.
     /// </summary>
-    public void Selction_panel_BTN(int a)
+    public void Selction_panel_BTN(int patient)
     {
-        if (lockedimg[a].activeInHierarchy == false)
+        if (lockedimg[patient].activeInHierarchy == false)
         {
             if (PlayerPrefs.GetInt("coins") >= 30)
             {
@@ -224,8 +224,8 @@ public class MainGAMEScript : MonoBehaviour
                 PlayerPrefs.SetInt("coins", coins);
                 PlayerPrefs.Save();
                 Debug.Log(PlayerPrefs.GetInt("coins"));
-                GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_CHAR_NAME_fun(a);
-                StartCoroutine(GAMEPLAy(a));
+                GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_CHAR_NAME_fun(patient);
+                StartCoroutine(GAMEPLAy(patient));
                 // From here Escape no longer leaves the scene, and the banner ad stays hidden
                 // during the treatment.
                 checkBack = true;
@@ -236,7 +236,7 @@ public class MainGAMEScript : MonoBehaviour
                 coinspanel.SetActive(true);
             }
         }
-        CharacterIndex = a;
+        CharacterIndex = patient;
     }
 
     /// <summary>
@@ -244,18 +244,18 @@ public class MainGAMEScript : MonoBehaviour
     /// then moves the shared open-mouth object onto that character's mouth anchor. Only patient 3
     /// also gets Lips. The index is saved as renrevik before the cleaning timer starts.
     /// </summary>
-    IEnumerator GAMEPLAy(int a)
+    IEnumerator GAMEPLAy(int patient)
     {
         yield return new WaitForSeconds(2.3f);
         Doctor.SetActive(true);
         BTNs.SetActive(true);
-        Characters[a].SetActive(true);
+        Characters[patient].SetActive(true);
         Tray.SetActive(true);
-        Mouth_Open.transform.position = MouthOpenCHAR[a].transform.position;
+        Mouth_Open.transform.position = MouthOpenCHAR[patient].transform.position;
         Mouth_Open.SetActive(true);
-        if (a == 3)
+        if (patient == 3)
             Lips.SetActive(true);
-        PlayerPrefs.SetInt("renrevik", a);
+        PlayerPrefs.SetInt("renrevik", patient);
         PlayerPrefs.Save();
         pipeFUN();
         StopCoroutine(startcoo());
@@ -275,13 +275,13 @@ public class MainGAMEScript : MonoBehaviour
     }
 
     /// <summary>
-    /// d starts at 1 and rises on every call, so the eighth call reaches 9 and closes the X-ray
-    /// panel 2 s later; every call after that starts another delayed close.
+    /// xRayCloses starts at 1 and rises on every call, so the eighth call reaches 9 and closes the
+    /// X-ray panel 2 s later; every call after that starts another delayed close.
     /// </summary>
     public void colseXRayPanel()
     {
-        d++;
-        if (d >= 9)
+        xRayCloses++;
+        if (xRayCloses >= 9)
         {
             StartCoroutine(W8(3));
         }
@@ -369,40 +369,40 @@ public class MainGAMEScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// a runs from 0 to 3. Germs 0, 2 and 3 hide their own image and first child and show the
-    /// second child; germ 1 hides its image and shows its first child. W9 removes the entry after 1
-    /// s.
+    /// germ runs from 0 to 3. Germs 0, 2 and 3 hide their own image and first child and show the
+    /// second child; germ 1 hides its image and shows its first child. RemoveGerm removes the entry
+    /// after 1 s.
     /// </summary>
-    public void germesKiller(int a)
+    public void germesKiller(int germ)
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().dentist_Water_Splash_fun();
-        PANELGerms[a].GetComponent<Animation>().Stop();
-        if (a == 0 || a == 2 || a == 3)
+        PANELGerms[germ].GetComponent<Animation>().Stop();
+        if (germ == 0 || germ == 2 || germ == 3)
         {
-            PANELGerms[a].GetComponent<Image>().enabled = false;
-            PANELGerms[a].transform.GetChild(0).GetComponent<Image>().enabled = false;
-            PANELGerms[a].transform.GetChild(1).GetComponent<Image>().enabled = true;
+            PANELGerms[germ].GetComponent<Image>().enabled = false;
+            PANELGerms[germ].transform.GetChild(0).GetComponent<Image>().enabled = false;
+            PANELGerms[germ].transform.GetChild(1).GetComponent<Image>().enabled = true;
         }
-        if (a == 1)
+        if (germ == 1)
         {
-            PANELGerms[a].GetComponent<Image>().enabled = false;
-            PANELGerms[a].transform.GetChild(0).GetComponent<Image>().enabled = true;
+            PANELGerms[germ].GetComponent<Image>().enabled = false;
+            PANELGerms[germ].transform.GetChild(0).GetComponent<Image>().enabled = true;
         }
 
-        StartCoroutine(W9(a));
-        if (a == 0) { germs1 = true; }
-        if (a == 1) { germs2 = true; }
-        if (a == 2) { germs3 = true; }
-        if (a == 3) { germs4 = true; }
+        StartCoroutine(RemoveGerm(germ));
+        if (germ == 0) { germs1 = true; }
+        if (germ == 1) { germs2 = true; }
+        if (germ == 2) { germs3 = true; }
+        if (germ == 3) { germs4 = true; }
     }
     /// <summary>
     /// The panel closes on the removal that follows the fourth flag being set; the flags are never
     /// cleared in this class.
     /// </summary>
-    IEnumerator W9(int a)
+    IEnumerator RemoveGerm(int germ)
     {
         yield return new WaitForSeconds(1f);
-        PANELGerms[a].SetActive(false);
+        PANELGerms[germ].SetActive(false);
         if (germs1 && germs2 && germs3 && germs4)
         {
             germsPanel.SetActive(false);
@@ -466,89 +466,89 @@ public class MainGAMEScript : MonoBehaviour
         FindObjectOfType<AdsManager>().ShowAds();
     }
     /// <summary>
-    /// Hint board entry a shows for 2 s, but only while PlayerPrefs Hint is 0, which includes the
-    /// case where the key is missing.
+    /// The hint board's entry number hint shows for 2 s, but only while PlayerPrefs Hint is 0, which
+    /// includes the case where the key is missing.
     /// </summary>
-    public void examboard(int a)
+    public void examboard(int hint)
     {
         if (PlayerPrefs.GetInt("Hint") == 0)
         {
             EXAMBOARD.SetActive(true);
-            EXAMBOARD.transform.GetChild(a).GetComponent<Image>().enabled = true;
-            StartCoroutine(abcd(a));
+            EXAMBOARD.transform.GetChild(hint).GetComponent<Image>().enabled = true;
+            StartCoroutine(HideExamBoard(hint));
         }
     }
-    IEnumerator abcd(int a)
+    IEnumerator HideExamBoard(int hint)
     {
         yield return new WaitForSeconds(2f);
         EXAMBOARD.SetActive(false);
-        EXAMBOARD.transform.GetChild(a).GetComponent<Image>().enabled = false;
+        EXAMBOARD.transform.GetChild(hint).GetComponent<Image>().enabled = false;
     }
     /// <summary>
     /// Steps report in with numbers 1 to 12, and each sets one flag; repeats and numbers outside
     /// that range add nothing.
     /// </summary>
-    public void REPLAYGAMEfun(int A)
+    public void REPLAYGAMEfun(int step)
     {
-        switch (A)
+        switch (step)
         {
             case 1:
-                A1 = true;
+                step1 = true;
                 break;
 
             case 2:
-                B1 = true;
+                step2 = true;
                 break;
 
             case 3:
-                C1 = true;
+                step3 = true;
                 break;
 
             case 4:
-                D1 = true;
+                step4 = true;
                 break;
 
             case 5:
-                E1 = true;
+                step5 = true;
                 break;
 
             case 6:
-                F1 = true;
+                step6 = true;
                 break;
 
             case 7:
-                G1 = true;
+                step7 = true;
                 break;
 
             case 8:
-                H1 = true;
+                step8 = true;
                 break;
 
             case 9:
-                I1 = true;
+                step9 = true;
                 break;
 
             case 10:
-                J1 = true;
+                step10 = true;
                 break;
 
             case 11:
-                K1 = true;
+                step11 = true;
                 break;
 
             case 12:
-                L1 = true;
+                step12 = true;
                 break;
         }
-        // The shine particles start once every flag except B1 is set, while the inner branch needs
+        // The shine particles start once every flag except step2 is set, while the inner branch needs
         // all twelve. That branch clears the flags, sends the button bar out with BTNSCHK set so
         // the next ArrowIN pulls it back, animates the first child and shows the complete button.
-        if (A1 && C1 && D1 && E1 && F1 && G1 && H1 && I1 && J1 && K1 && L1)
+        if (step1 && step3 && step4 && step5 && step6 && step7 && step8 && step9 && step10 && step11 && step12)
         {
             Particle_Systemshine.SetActive(true);
-            if (A1 && B1 && C1 && D1 && E1 && F1 && G1 && H1 && I1 && J1 && K1 && L1)
+            if (step1 && step2 && step3 && step4 && step5 && step6 && step7 && step8 && step9 && step10 && step11 && step12)
             {
-                A1 = B1 = C1 = D1 = E1 = F1 = G1 = H1 = I1 = J1 = K1 = L1 = false;
+                step1 = step2 = step3 = step4 = step5 = step6 = step7 = step8 = step9 = step10 = step11 = step12 = false;
                 BTNSCHK = true;
                 BTNs.GetComponent<Animation>().Play("BTNSOUTAnimation");
                 BTNs.transform.GetChild(0).GetComponent<Animation>().Play();
@@ -563,10 +563,10 @@ public class MainGAMEScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the unlock offer when a rewarded video is ready, otherwise shows a popup; a is stored
+    /// Opens the unlock offer when a rewarded video is ready, otherwise shows a popup; patient is stored
     /// either way for UserReward.
     /// </summary>
-    public void watchvideobtn(int a)
+    public void watchvideobtn(int patient)
     {
         if (FindObjectOfType<AdsManager>().isRewardedVideoAvailable())
         {
@@ -579,7 +579,7 @@ public class MainGAMEScript : MonoBehaviour
             FindObjectOfType<PopUpManager>().popUpMessageText.text = "Sorry, we're unable to fatch rewarded video at this moment. Please stay connected with internet.";
         }
 
-        CharacterIndex = a;
+        CharacterIndex = patient;
 
 
     }
