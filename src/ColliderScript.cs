@@ -7,7 +7,7 @@ public class ColliderScript : MonoBehaviour
 {
 
     private bool PimpleCHK;
-    float b = 0.01f;
+    float shrinkStep = 0.01f;
     private bool YellowishChk;
     private Color temp1;
     public bool WaterCHK;
@@ -27,7 +27,7 @@ public class ColliderScript : MonoBehaviour
     private GameObject PreGameOBJ;
 
     public Sprite lens01;
-    string GetINTLens;
+    string wantedLens;
     private bool NXTlens2;
     void Start()
     {
@@ -36,7 +36,7 @@ public class ColliderScript : MonoBehaviour
             ScriptMAINgame = GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>();
             if (tag == "01")
             {
-                GetINTLens = ScriptMAINgame.getLENsfun();
+                wantedLens = ScriptMAINgame.getLENsfun();
             }
 
         }
@@ -59,7 +59,7 @@ public class ColliderScript : MonoBehaviour
             {
 
 
-                transform.localScale = new Vector3(transform.localScale.x - b, transform.localScale.y - b, 0);
+                transform.localScale = new Vector3(transform.localScale.x - shrinkStep, transform.localScale.y - shrinkStep, 0);
                 if (transform.localScale.x < 0)
                 {
 
@@ -408,12 +408,12 @@ public class ColliderScript : MonoBehaviour
                 switch (tag)
                 {
                     case "Teeth08":
-                        StartCoroutine(W7(1));
+                        StartCoroutine(DelayedToothStep(1));
                         Destroy(GetComponent<BoxCollider2D>());
 
                         break;
                     case "Teeth07":
-                        StartCoroutine(W7(2));
+                        StartCoroutine(DelayedToothStep(2));
                         Destroy(GetComponent<BoxCollider2D>());
 
                         break;
@@ -448,7 +448,7 @@ public class ColliderScript : MonoBehaviour
                     GameObject.Find("MainGAMEManager").GetComponent<MainGAMEScript>().colsetoothFillUP();
 
                     GetComponent<AudioSource>().Play();
-                    StartCoroutine(W7(3));
+                    StartCoroutine(DelayedToothStep(3));
                 }
             }
 
@@ -486,7 +486,7 @@ public class ColliderScript : MonoBehaviour
                     PreGameOBJ = col.gameObject;
 
 
-                    if (col.tag == GetINTLens && NXTlens == true)
+                    if (col.tag == wantedLens && NXTlens == true)
                     {
                         NXTlens = false;
                         NXTlens2 = true;
@@ -495,7 +495,7 @@ public class ColliderScript : MonoBehaviour
                         StartCoroutine(W8(0));
                     }
                     else
-                    if (col.tag == GetINTLens && NXTlens2 == true)
+                    if (col.tag == wantedLens && NXTlens2 == true)
                     {
 
                         NXTlens2 = false;
@@ -701,10 +701,10 @@ public class ColliderScript : MonoBehaviour
             {
                 GameObject.Find("SoundManager").GetComponent<SoundManager>().hand_ice_sound_FUN();
 
-                Color a = GetComponent<Image>().color;
-                a.a -= 0.1f;
-                GetComponent<Image>().color = a;
-                if (a.a < 0)
+                Color color = GetComponent<Image>().color;
+                color.a -= 0.1f;
+                GetComponent<Image>().color = color;
+                if (color.a < 0)
                 {
                     particalFUN(transform.GetChild(0).GetComponent<ParticleSystem>());
                     SoilingChk = true;
@@ -772,11 +772,11 @@ public class ColliderScript : MonoBehaviour
             {
                 GameObject.Find("SoundManager").GetComponent<SoundManager>().hand_Scrapper_fun();
 
-                Color a = GetComponent<Image>().color;
-                a.a -= 0.1f;
-                GetComponent<Image>().color = a;
+                Color color = GetComponent<Image>().color;
+                color.a -= 0.1f;
+                GetComponent<Image>().color = color;
                 transform.GetChild(0).GetComponent<ParticleSystem>().Play();
-                if (a.a < 0)
+                if (color.a < 0)
                 {
                     particalFUN(transform.GetChild(1).GetComponent<ParticleSystem>());
                     Destroy(gameObject, 1);
@@ -829,7 +829,7 @@ public class ColliderScript : MonoBehaviour
 
                 }
 
-                StartCoroutine(W89(transform.GetChild(0).GetComponent<ParticleSystem>()));
+                StartCoroutine(PlayParticlesLater(transform.GetChild(0).GetComponent<ParticleSystem>()));
                 col.tag = "Untagged";
                 GameObject.Find("doted Xray").GetComponent<Animation>().Play();
 
@@ -877,7 +877,7 @@ public class ColliderScript : MonoBehaviour
 
 
     }
-    IEnumerator W7(int a)
+    IEnumerator DelayedToothStep(int a)
     {
 
         switch (a)
@@ -972,15 +972,15 @@ public class ColliderScript : MonoBehaviour
 
         }
     }
-    void particalFUN(ParticleSystem my)
+    void particalFUN(ParticleSystem particles)
     {
-        my.startColor = new Color(Random.value, Random.value, Random.value);
-        my.Play();
+        particles.startColor = new Color(Random.value, Random.value, Random.value);
+        particles.Play();
     }
-    IEnumerator W89(ParticleSystem a)
+    IEnumerator PlayParticlesLater(ParticleSystem particles)
     {
         yield return new WaitForSeconds(3);
-        particalFUN(a);
+        particalFUN(particles);
     }
 
     IEnumerator W8(int a)
@@ -989,7 +989,7 @@ public class ColliderScript : MonoBehaviour
         {
 
             case 0:
-                GetINTLens = null;
+                wantedLens = null;
                 yield return new WaitForSeconds(1.5f);
                 GetComponent<Image>().sprite = lens01;
                 GlassMachine.GetComponent<Animation>().Play();
@@ -1005,7 +1005,7 @@ public class ColliderScript : MonoBehaviour
                 }
 
 
-                GetINTLens = ScriptMAINgame.getLENsfun();
+                wantedLens = ScriptMAINgame.getLENsfun();
                 yield return new WaitForSeconds(.5f);
                 PreGameOBJ.GetComponent<CircleCollider2D>().enabled = true;
                 break;
@@ -1223,10 +1223,10 @@ public class ColliderScript : MonoBehaviour
         #endregion
     }
 
-    public void Injury_fun(int a)
+    public void Injury_fun(int injury)
     {
         int count;
-        switch (a)
+        switch (injury)
         {
             case 1:
                 count = ++Injury1;
@@ -1246,7 +1246,7 @@ public class ColliderScript : MonoBehaviour
 
         if (count >= 4)
         {
-            int index = a - 1;
+            int index = injury - 1;
             GameObject.Find("MainGameManager").GetComponent<MainGameManagerScript>().CharacterEXP_fun();
             Tape_BandageMain.transform.GetChild(index).GetComponent<Image>().enabled = false;
             Tape_BandageMain.transform.GetChild(index).transform.GetChild(0).GetComponent<Image>().enabled = true;
