@@ -13,30 +13,30 @@ public class BLURFACEScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        function();
+        NewRound();
     }
 
-    void function()
+    void NewRound()
     {
         targetNumber = Random.Range(0, NUMBERs.Length);
         NUMBERobj.GetComponent<Image>().sprite = NUMBERs[targetNumber];
         correctButton= Random.Range(0, BTNS.Length);
         BTNS[correctButton].GetComponent<Image>().sprite = BTNsNUMBERS[targetNumber];
 
-        function2();
+        FillOtherButtons();
     }
 
-    void function2()
+    void FillOtherButtons()
     {
-        int[] x = new int[4] ;
+        int[] others = new int[4] ;
         for (int i = 0; i < 4; i++)
         {
-            x[i] = Random.Range(0, NUMBERs.Length);
+            others[i] = Random.Range(0, NUMBERs.Length);
         }
-        if(x[0] == targetNumber || x[1] == targetNumber || x[2] == targetNumber || x[3] == targetNumber||
-          (x[0] == x[1] || x[0] == x[2] || x[0] == x[3] || x[1] == x[2] || x[1] == x[3] || x[2] == x[3]) )
+        if(others[0] == targetNumber || others[1] == targetNumber || others[2] == targetNumber || others[3] == targetNumber||
+          (others[0] == others[1] || others[0] == others[2] || others[0] == others[3] || others[1] == others[2] || others[1] == others[3] || others[2] == others[3]) )
         {
-            function2();
+            FillOtherButtons();
         }
         else
         {
@@ -44,7 +44,7 @@ public class BLURFACEScript : MonoBehaviour
             {
                 if (i!=correctButton)
                 {
-                    BTNS[i].GetComponent<Image>().sprite = BTNsNUMBERS[x[i]];
+                    BTNS[i].GetComponent<Image>().sprite = BTNsNUMBERS[others[i]];
                 }
             }
         }
@@ -52,16 +52,16 @@ public class BLURFACEScript : MonoBehaviour
         Eclipse.GetComponent<Animation>().Play();
     }
 
-    public void BTN_PRESS(int E)
+    public void BTN_PRESS(int button)
     {
-        if (correctButton==E&&round<6)
+        if (correctButton==button&&round<6)
         {
             BAR.fillAmount += 0.18f;
             round++;
-                function();
+                NewRound();
         }
         else 
-        if(correctButton==E&&round==6)
+        if(correctButton==button&&round==6)
         {
             BAR.fillAmount += 0.18f;
             GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().renrevik = 7;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DRAG2Script : MonoBehaviour
 {
     private Vector3 startPosition;
-    bool ABC;
+    bool dragging;
     MainGameScript MAINSCRIPT;
     // Start is called before the first frame update
     void Start()
@@ -14,20 +14,20 @@ public class DRAG2Script : MonoBehaviour
     public void ONEDOWN()
     {
         startPosition = transform.position;
-        ABC = true;
+        dragging = true;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetMouseButtonUp(0) && ABC)
+        if (Input.GetMouseButtonUp(0) && dragging)
         {
             transform.position = startPosition;
-            ABC = false;
+            dragging = false;
         }
         
 
-        if (Input.GetButton("Fire1")&& ABC)
+        if (Input.GetButton("Fire1")&& dragging)
         {
             Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             transform.position = new Vector3(mousePosition.x, mousePosition.y, startPosition.z);

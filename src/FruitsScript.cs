@@ -9,12 +9,12 @@ public class FruitsScript : MonoBehaviour
     public GameObject ArrowBTN;
     public GameObject[] BTNS;
     public Sprite[] Fruits;
-    bool chek, chek2;
+    bool growing, shrinking;
 
-    int[] scores = new int[21];
-    int aa,bb;
-    Queue<int> stack = new Queue<int>();
-    int stackSTOR;
+    int[] shownFruits = new int[21];
+    int nextItem,mistakes;
+    Queue<int> fruitQueue = new Queue<int>();
+    int expectedFruit;
 
     GameObject itemIN, itemout;
 	// Use this for initialization
@@ -23,17 +23,17 @@ public class FruitsScript : MonoBehaviour
         for (int a = 0; a < Container2.transform.childCount; a++)
         {
 
-            scores[a] = Random.Range(0, Fruits.Length);
-            Container2.transform.GetChild(a).GetComponent<Image>().sprite = Fruits[scores[a]];
-            stack.Enqueue(scores[a]); // push to queue
+            shownFruits[a] = Random.Range(0, Fruits.Length);
+            Container2.transform.GetChild(a).GetComponent<Image>().sprite = Fruits[shownFruits[a]];
+            fruitQueue.Enqueue(shownFruits[a]); // push to queue
         }
 
-        stackSTOR = stack.Dequeue();
+        expectedFruit = fruitQueue.Dequeue();
 
 
 
         ScaleOUT();
-        function2();
+        ShuffleButtons();
 	}
     List<E> ShuffleList<E>(List<E> inputList)
     {
@@ -50,8 +50,8 @@ public class FruitsScript : MonoBehaviour
         return randomList; //return the new random list.
     }
 
-    Vector3[] pos = new Vector3[5];
-    void function2()
+    Vector3[] buttonPositions = new Vector3[5];
+    void ShuffleButtons()
     {
         List<int> numbers = new List<int>();
         for (int a = 0; a < BTNS.Length; a++)
@@ -61,11 +61,11 @@ public class FruitsScript : MonoBehaviour
         numbers = ShuffleList(numbers);
         for (int a = 0; a < BTNS.Length; a++)
         {
-            pos[a] = BTNS[a].transform.position;
+            buttonPositions[a] = BTNS[a].transform.position;
         }
         for (int a = 0; a < BTNS.Length; a++)
         {
-            BTNS[a].transform.position = pos[numbers[a]];
+            BTNS[a].transform.position = buttonPositions[numbers[a]];
         }
     }
 
@@ -74,29 +74,29 @@ public class FruitsScript : MonoBehaviour
     void Update ()
     {
         Burst.transform.Rotate(new Vector3(0, 0, 0.5f));
-        if (chek)
+        if (growing)
         {
-            if (itemIN.transform.localScale != obj)
+            if (itemIN.transform.localScale != grownScale)
             {
-                itemIN.transform.localScale = Vector3.MoveTowards(itemIN.transform.localScale, obj, 0.05f);
+                itemIN.transform.localScale = Vector3.MoveTowards(itemIN.transform.localScale, grownScale, 0.05f);
             }
             else
             {
                 itemout = itemIN;
-                chek = false;
+                growing = false;
             }
             
         }
-        if (chek2)
+        if (shrinking)
         {
-           if (itemout.transform.localScale != objback)
+           if (itemout.transform.localScale != normalScale)
             {
-                itemout.transform.localScale = Vector3.MoveTowards(itemout.transform.localScale, objback, 0.05f);
+                itemout.transform.localScale = Vector3.MoveTowards(itemout.transform.localScale, normalScale, 0.05f);
             }
             else
             {
                 itemout = null;
-                chek2 = false;
+                shrinking = false;
                 ScaleOUT();
             }
             
@@ -109,15 +109,15 @@ public class FruitsScript : MonoBehaviour
         {
             BTNS[a].GetComponent<Button>().interactable = false;
         }
-        if (score == stackSTOR)
+        if (score == expectedFruit)
         {
             try
             {
-                stackSTOR=stack.Dequeue();
+                expectedFruit=fruitQueue.Dequeue();
             }
             catch (System.Exception)
             {
-                if (bb>10)
+                if (mistakes>10)
                 {
                     GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_Wrong_fun();
                 }
@@ -132,31 +132,31 @@ public class FruitsScript : MonoBehaviour
                 ArrowBTN.SetActive(true);
                 GameObject.Find("MainGameMANAGER").GetComponent<MainGameScript>().renrevik = 6;
           }
-            Container2.transform.GetChild(aa - 1).GetComponent<Animation>().Stop();
+            Container2.transform.GetChild(nextItem - 1).GetComponent<Animation>().Stop();
             BTNS[score].transform.GetChild(0).GetComponent<Image>().enabled = true;
             StartCoroutine(W8(BTNS[score], 0));
         }
         else
         {
-            bb++;
+            mistakes++;
             GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_incorrect_fun();
             Handheld.Vibrate();
             BTNS[score].transform.GetChild(1).GetComponent<Image>().enabled = true;
             StartCoroutine(W8(BTNS[score], 1));
         }
     }
-    IEnumerator W8(GameObject _a,int _b)
+    IEnumerator W8(GameObject button,int mark)
     {
         yield return new WaitForSeconds(1.0f);
-        switch (_b)
+        switch (mark)
         {
             case 0:
-                _a.transform.GetChild(0).GetComponent<Image>().enabled = false;
-                chek2 = true;
-                function2();
+                button.transform.GetChild(0).GetComponent<Image>().enabled = false;
+                shrinking = true;
+                ShuffleButtons();
                 break;
             case 1:
-                _a.transform.GetChild(1).GetComponent<Image>().enabled = false;
+                button.transform.GetChild(1).GetComponent<Image>().enabled = false;
                 break;
             default:
                 break;
@@ -167,22 +167,22 @@ public class FruitsScript : MonoBehaviour
         }
     }
     // to make animation for the container that shows the fruits
-    Vector3 obj,objback;
+    Vector3 grownScale,normalScale;
     void ScaleOUT()
     {
         try
         {
-            itemIN = Container2.transform.GetChild(aa).gameObject;
-            Container2.transform.GetChild(aa).GetComponent<Animation>().Play();
+            itemIN = Container2.transform.GetChild(nextItem).gameObject;
+            Container2.transform.GetChild(nextItem).GetComponent<Animation>().Play();
         }
         catch (System.Exception)
         {
             return;
         }
-        obj = new Vector3(itemIN.transform.localScale.x + 0.3f, itemIN.transform.localScale.y + 0.3f, 0);
-        objback= itemIN.transform.localScale;
-        chek = true;
-        aa++;
+        grownScale = new Vector3(itemIN.transform.localScale.x + 0.3f, itemIN.transform.localScale.y + 0.3f, 0);
+        normalScale= itemIN.transform.localScale;
+        growing = true;
+        nextItem++;
     }
     public ParticleSystem mypartical;
 }

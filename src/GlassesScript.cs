@@ -8,7 +8,7 @@ public class GlassesScript : MonoBehaviour
     public GameObject arrow;
 
     public bool A, B, C;
-    int H;
+    int shownGlasses;
 
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -26,27 +26,27 @@ public class GlassesScript : MonoBehaviour
                 {
                     case "Glasses0":
                         glasses[0].SetActive(true);
-                        H = 0;
+                        shownGlasses = 0;
                         break;
                     case "Glasses1":
                         glasses[1].SetActive(true);
-                        H = 1;
+                        shownGlasses = 1;
                         break;
                     case "Glasses2":
                         glasses[2].SetActive(true);
-                        H = 2;
+                        shownGlasses = 2;
                         break;
                     case "Glasses3":
                         glasses[3].SetActive(true);
-                        H = 3;
+                        shownGlasses = 3;
                         break;
                     case "Glasses4":
                         glasses[4].SetActive(true);
-                        H = 4;
+                        shownGlasses = 4;
                         break;
                     case "Glasses5":
                         glasses[5].SetActive(true);
-                        H = 5;
+                        shownGlasses = 5;
                         break;
                     default:
                         break;
@@ -116,7 +116,7 @@ public class GlassesScript : MonoBehaviour
         {
             try
             {
-                glasses[H].SetActive(true);
+                glasses[shownGlasses].SetActive(true);
             }
             catch (System.Exception)
             {

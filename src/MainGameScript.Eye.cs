@@ -42,7 +42,7 @@ public class MainGameScript : MonoBehaviour
     public int renrevik = 1;
     int renrevik2 = 1, renrevik3 = 1, renrevik4 = 1, renrevik5 = 1, renrevik6 = 1;
     int GLASSESINT = 1;
-    bool k = true;
+    bool canChoosePatient = true;
     Color temp;
     public Sprite MYCamera;
     public Text coinstxt;
@@ -88,11 +88,11 @@ public class MainGameScript : MonoBehaviour
         coinstxt.text = PlayerPrefs.GetInt("coins").ToString();
         FindObjectOfType<AdsManager>().showBannerAd();
     }
-    public void exam_fun(int a)
+    public void exam_fun(int hint)
     {
         if (PlayerPrefs.GetInt("Hint")==0)
         {
-            EXAM.transform.GetChild(a+1).GetComponent<Image>().enabled = true;
+            EXAM.transform.GetChild(hint+1).GetComponent<Image>().enabled = true;
             StartCoroutine(exam());
         }
     }
@@ -201,9 +201,9 @@ public class MainGameScript : MonoBehaviour
         yield return new WaitForSeconds(3.3f);
         BoardTEST.SetActive(false);
     }
-    public void PanelSelection_FUN(int a)
+    public void PanelSelection_FUN(int patient)
     {
-        if (!lockImg[a].activeInHierarchy)
+        if (!lockImg[patient].activeInHierarchy)
         {
             if (PlayerPrefs.GetInt("coins") >= 30)
             {
@@ -214,19 +214,19 @@ public class MainGameScript : MonoBehaviour
                 PlayerPrefs.SetInt("coins", coins);
                 PlayerPrefs.Save();
                 Debug.Log(PlayerPrefs.GetInt("coins"));
-                if (k)
+                if (canChoosePatient)
                 {
-                    k = false;
+                    canChoosePatient = false;
                     checkBack = true;
-                    switch (a)
+                    switch (patient)
                     {
                         case 0:
-                            foreach (GameObject x in Char1)
-                                x.SetActive(true);
+                            foreach (GameObject part in Char1)
+                                part.SetActive(true);
                             break;
                         case 1:
-                            foreach (GameObject x in Char2)
-                                x.SetActive(true);
+                            foreach (GameObject part in Char2)
+                                part.SetActive(true);
                             for (int i = 0; i < GERMSMainPANEL.Length; i++)
                             {
                                 GERMSMainPANEL[i].GetComponent<Image>().sprite = GERMSpanelSprite[i];
@@ -234,12 +234,12 @@ public class MainGameScript : MonoBehaviour
                             }
                             break;
                         case 2:
-                            foreach (GameObject x in Char3)
-                                x.SetActive(true);
+                            foreach (GameObject part in Char3)
+                                part.SetActive(true);
                             break;
                         case 3:
-                            foreach (GameObject x in Char4)
-                                x.SetActive(true);
+                            foreach (GameObject part in Char4)
+                                part.SetActive(true);
                             for (int i = 0; i < GERMSMainPANEL.Length; i++)
                             {
                                 GERMSMainPANEL[i].GetComponent<Image>().sprite = GERMSpanelSprite[i + 2];
@@ -247,8 +247,8 @@ public class MainGameScript : MonoBehaviour
                             }
                             break;
                         case 4:
-                            foreach (GameObject x in Char5)
-                                x.SetActive(true);
+                            foreach (GameObject part in Char5)
+                                part.SetActive(true);
                             for (int i = 0; i < GERMSMainPANEL.Length; i++)
                             {
                                 GERMSMainPANEL[i].GetComponent<Image>().sprite = GERMSpanelSprite[i + 4];
@@ -258,14 +258,14 @@ public class MainGameScript : MonoBehaviour
                     }
                     for (int i = 0; i < EYEimage.Length; i++)
                     {
-                        EYEimage[i].sprite = EYEsprite[a];
+                        EYEimage[i].sprite = EYEsprite[patient];
 
                     }
-                    Ezz = a;
+                    Ezz = patient;
                     GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_KID_NAME_fun(Ezz);
-                    PlayerPrefs.SetInt("Ezz", a);
+                    PlayerPrefs.SetInt("Ezz", patient);
                     PlayerPrefs.Save();
-                    StartCoroutine(W7());
+                    StartCoroutine(ShowPatient());
                     FindObjectOfType<AdsManager>().hideBannerAd();
                 }
             }
@@ -297,7 +297,7 @@ public class MainGameScript : MonoBehaviour
         coinstxt.text = PlayerPrefs.GetInt("coins").ToString();
         alert_container.SetActive(false);
     }
-    IEnumerator W7()
+    IEnumerator ShowPatient()
     {
         yield return new WaitForSeconds(2f);
         Doctor.SetActive(true);
@@ -632,14 +632,14 @@ public class MainGameScript : MonoBehaviour
         }
 
     }
-    public void BoardFUN(bool AA = false)
+    public void BoardFUN(bool hideAll = false)
     {
         int ChildNO = Board.transform.childCount, Rand = Random.Range(0, ChildNO - 1);
         for (int i = 0; i < ChildNO; i++)
         {
             Board.transform.GetChild(i).GetComponent<Image>().enabled = false;
         }
-        if (!AA)
+        if (!hideAll)
         {
             for (int i = 4; Rand < i; i--)
             {
@@ -649,18 +649,18 @@ public class MainGameScript : MonoBehaviour
       
     }
 
-    public void GermsFUn(int a)
+    public void GermsFUn(int germ)
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_germs_KILL_FUN();
-        int childn0 = GermsONpanel[a].transform.childCount;
-        GermsONpanel[a].GetComponent<Animation>().Stop();
-        GermsONpanel[a].GetComponent<Image>().enabled = false;
+        int childn0 = GermsONpanel[germ].transform.childCount;
+        GermsONpanel[germ].GetComponent<Animation>().Stop();
+        GermsONpanel[germ].GetComponent<Image>().enabled = false;
         if (childn0 == 2)
         {
-            GermsONpanel[a].transform.GetChild(0).GetComponent<Image>().enabled = false;
+            GermsONpanel[germ].transform.GetChild(0).GetComponent<Image>().enabled = false;
         }
-        GermsONpanel[a].transform.GetChild(childn0-1).GetComponent<Image>().enabled = true;
-        switch (a)
+        GermsONpanel[germ].transform.GetChild(childn0-1).GetComponent<Image>().enabled = true;
+        switch (germ)
         {
             case 0:
                 GERMS01 = true;
@@ -694,12 +694,12 @@ public class MainGameScript : MonoBehaviour
             GERMS03 = GERMS04 = false;
         }
     }
-    public void Scrollbar_FUn(int a)
+    public void Scrollbar_FUn(int scrollbar)
     {
-        switch (a)
+        switch (scrollbar)
         {
             case 0:
-                if (myScrollbar[a].value == 0)
+                if (myScrollbar[scrollbar].value == 0)
                 {
                     GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_COllied_fun();
                     ScrollbarB = true;
@@ -707,7 +707,7 @@ public class MainGameScript : MonoBehaviour
                 else ScrollbarB = false;
                 break;
             case 1:
-                if (myScrollbar[a].value == 1)
+                if (myScrollbar[scrollbar].value == 1)
                 {
                     ScrollbarA = true;
                     GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_COllied_fun();

@@ -4,17 +4,17 @@ using UnityEngine.UI;
 public class SuctionScript : MonoBehaviour
 {
     private Vector3 PRE_POS;
-    private GameObject AA;
-    private bool check;
+    private GameObject suctionPoint;
+    private bool sucking;
     Color temp;
 
     void Update()
     {
 
 
-        if (check)
+        if (sucking)
         {
-            transform.position = Vector3.MoveTowards(transform.position, AA.transform.position, 0.5f * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, suctionPoint.transform.position, 0.5f * Time.deltaTime);
         }
     }
 
@@ -27,8 +27,8 @@ public class SuctionScript : MonoBehaviour
             {
                 GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_Vacuum_Suction_fun();
                 PRE_POS = this.transform.position;
-                AA = col.transform.GetChild(0).gameObject;
-                check = true;
+                suctionPoint = col.transform.GetChild(0).gameObject;
+                sucking = true;
                 temp = this.GetComponent<Image>().color;
                 temp.a -= 0.4f;
                 this.GetComponent<Image>().color = temp;
@@ -42,9 +42,9 @@ public class SuctionScript : MonoBehaviour
         {
             if (this.tag == "WhiteSpot" || this.tag == "WhiteSpot2")
             {
-                check = false;
+                sucking = false;
                 transform.position = PRE_POS;
-                AA = null;
+                suctionPoint = null;
                 if (temp.a < 0)
                 {
                     Destroy(this.gameObject);

@@ -6,9 +6,9 @@ using UnityEngine.UI;
 public class TAPTOSTOPScript : MonoBehaviour
 {
 
-    private bool chek2 = true;
+    private bool ready = true;
     int missCount = 1;
-    private bool check;
+    private bool onTarget;
     private bool chek3;
     public GameObject[] TEXT;
     public GameObject BUTTON;
@@ -47,18 +47,18 @@ public class TAPTOSTOPScript : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        check = true;
+        onTarget = true;
     }
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        check = false;
+        onTarget = false;
     }
 
     void Autorefractor_FUN()
     {
 
-        if (check)
+        if (onTarget)
         {
             TEXT[1].SetActive(false);
             GetComponent<Animation>().Stop();
@@ -78,9 +78,9 @@ public class TAPTOSTOPScript : MonoBehaviour
 
     IEnumerator W8_Autorefractor()
     {
-        if (chek2)
+        if (ready)
         {
-            chek2 = false;
+            ready = false;
             TEXT[0].GetComponent<Text>().text = missCount.ToString();
             missCount++;
             TEXT[1].SetActive(false);
@@ -88,7 +88,7 @@ public class TAPTOSTOPScript : MonoBehaviour
             GetComponent<Animation>().Stop();
             yield return new WaitForSeconds(0.5f);
             GetComponent<Animation>().Play();
-            chek2 = true;
+            ready = true;
 
 
             

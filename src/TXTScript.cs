@@ -6,7 +6,7 @@ using System;
 
 public class TXTScript : MonoBehaviour
 {
-    int A;
+    int target;
     public bool AAA;
 
     public void MyStart()
@@ -18,14 +18,14 @@ public class TXTScript : MonoBehaviour
     {
         if (!AAA)
         {
-            A = UnityEngine.Random.Range(80, 106);
+            target = UnityEngine.Random.Range(80, 106);
         }
         else
         {
-            A = UnityEngine.Random.Range(180, 200);
+            target = UnityEngine.Random.Range(180, 200);
         }
 
-        for (int i = 0; i <= A; i++)
+        for (int i = 0; i <= target; i++)
         {
             GetComponent<Text>().text = i.ToString();
             yield return new WaitForSeconds(0.05f);
