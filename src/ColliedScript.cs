@@ -156,8 +156,8 @@ public class ColliedScript : MonoBehaviour
             sound.heart_COllied_fun();
             col.GetComponent<Animation>().Play();
             col.GetComponent<DragingScript>().NOTmoVE = true;
-            AA++;
-            if (AA == 7)
+            stepCount++;
+            if (stepCount == 7)
             {
                 GetComponent<BoxCollider2D>().enabled = false;
                 ECG_Tv.GetComponent<Animation>().Play();
@@ -723,23 +723,23 @@ public class ColliedScript : MonoBehaviour
             }
         }
     }
-    IEnumerator Scissor(int aaa)
+    IEnumerator Scissor(int step)
     {
-        switch (aaa)
+        switch (step)
         {
             case 0:
                 
-                    int a = 1;
+                    int frame = 1;
                     while (scissorCHk)
                     {
                         if (scissorCHk)
-                        { if (a == 3)
+                        { if (frame == 3)
                             {
 
-                                a = 0;
+                                frame = 0;
 
                             }
-                            GO.GetComponent<SpriteRenderer>().sprite = scissorSS[a]; a++;
+                            GO.GetComponent<SpriteRenderer>().sprite = scissorSS[frame]; frame++;
                             yield return new WaitForSeconds(0.15f);
                         }
                     }
@@ -756,20 +756,20 @@ public class ColliedScript : MonoBehaviour
         {
             if (tag == "tissue")
             {
-                Color NEW = GetComponent<Image>().color;
-                Color GeR = GO.GetComponent<SpriteRenderer>().color;
-                if (NEW.a > 0)
+                Color tissueColor = GetComponent<Image>().color;
+                Color toolColor = GO.GetComponent<SpriteRenderer>().color;
+                if (tissueColor.a > 0)
                 {
-                    GeR.g = GeR.b = NEW.a = NEW.a - 0.006f;
-                    GetComponent<Image>().color = NEW;
-                    GO.GetComponent<SpriteRenderer>().color = GeR;
+                    toolColor.g = toolColor.b = tissueColor.a = tissueColor.a - 0.006f;
+                    GetComponent<Image>().color = tissueColor;
+                    GO.GetComponent<SpriteRenderer>().color = toolColor;
                 }
                 else
                 {
                     GO.GetComponent<DragingScript>().NOTmoVE = true;
                     GO.GetComponent<DragingScript>().bACK();
-                    GeR.a = 0;
-                    GO.GetComponent<SpriteRenderer>().color = GeR;
+                    toolColor.a = 0;
+                    GO.GetComponent<SpriteRenderer>().color = toolColor;
                     if (!bloodCHK)
                     {
                         bloodCHK = true;
@@ -779,23 +779,23 @@ public class ColliedScript : MonoBehaviour
             }
             if (tag == "Laser")
             {
-                Color NEW = GetComponent<SpriteRenderer>().color;
-                NEW.a = NEW.a - 0.02f;
-                GetComponent<SpriteRenderer>().color = NEW;
+                Color color = GetComponent<SpriteRenderer>().color;
+                color.a = color.a - 0.02f;
+                GetComponent<SpriteRenderer>().color = color;
             }
             if (tag == "Glucometer")
             {
-                Color GeR = GetComponent<SpriteRenderer>().color;
-                if (GeR.a < 1 && !bloodCHK)
+                Color color = GetComponent<SpriteRenderer>().color;
+                if (color.a < 1 && !bloodCHK)
                 {
-                    GeR.a = GeR.a + 0.01f;
-                    GetComponent<SpriteRenderer>().color = GeR;
+                    color.a = color.a + 0.01f;
+                    GetComponent<SpriteRenderer>().color = color;
                 }
                 else if (!bloodCHK)
                 {
                     bloodCHK = true;
-                    GeR.a = 0;
-                    GetComponent<SpriteRenderer>().color = GeR;
+                    color.a = 0;
+                    GetComponent<SpriteRenderer>().color = color;
                    
                     StartCoroutine(W8(2));
                 }
@@ -809,10 +809,10 @@ public class ColliedScript : MonoBehaviour
             }
             else
             {
-                if (check)
+                if (ready)
                 {
                    
-                    check = false;
+                    ready = false;
                     GO.GetComponent<DragingScript>().NOTmoVE = true;
                     if (tag == "Oxygen")
                     {
@@ -845,7 +845,7 @@ public class ColliedScript : MonoBehaviour
                 
                 BAR.GetComponent<Animation>().Play("BAR_01Animation");
                 BAR.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
-                check = true;
+                ready = true;
                 Destroy(gameObject);
                 break;
             case 1:
@@ -859,7 +859,7 @@ public class ColliedScript : MonoBehaviour
                 MAINSCRIPT.MOVEOBJECT();
                 BAR.GetComponent<Animation>().Play("BAR_01Animation");
                 BAR.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
-                check = true;
+                ready = true;
                 yield return new WaitForSeconds(1f);
                 Destroy(gameObject);
                 ECG_Tv.SetActive(false);
@@ -1099,32 +1099,32 @@ public class ColliedScript : MonoBehaviour
 
         }
     }
-    int AA = 1;
-    bool check = true;
+    int stepCount = 1;
+    bool ready = true;
     public void InjectionBTN()
     {
 
-        if (tag == "Injection" && check)
+        if (tag == "Injection" && ready)
         {
-            check = false;
-            switch (AA)
+            ready = false;
+            switch (stepCount)
             {
                 case 1:
                     GetComponent<Animation>().Play("Injection01Animation");
-                    AA += 1;
+                    stepCount += 1;
                     break;
                 case 2:
                     GetComponent<Animation>().Play("Injection02Animation");
-                    AA += 1;
+                    stepCount += 1;
                     break;
                 case 3:
                     GetComponent<Animation>().Play("Injection03Animation");
-                    AA += 1;
+                    stepCount += 1;
                     break;
             }
 
             StartCoroutine(W8());
-        }else if (!check) {
+        }else if (!ready) {
             StartCoroutine(MAINSCRIPT.DOCTOR(12));
         }
     }
@@ -1132,7 +1132,7 @@ public class ColliedScript : MonoBehaviour
     {
        
         yield return new WaitForSeconds(0.5f);
-        if (AA == 4)
+        if (stepCount == 4)
         {
             GO.SetActive(true);
             GO.GetComponent<DragingScript>().NOTmoVE = true;
@@ -1145,7 +1145,7 @@ public class ColliedScript : MonoBehaviour
         else
         {
             sound.heart_Injection_fun();
-            check = true;
+            ready = true;
         }
 
     }
@@ -1163,18 +1163,18 @@ public class ColliedScript : MonoBehaviour
                
             barVALUE = scrollbar.value;
             BAR.transform.GetChild(0).transform.GetChild(0).GetComponent<Image>().fillAmount = scrollbar.value / 2;
-            Color MOUSE = GetComponent<SpriteRenderer>().color;
-            MOUSE.g = MOUSE.b += scrollbar.value;
-            GetComponent<SpriteRenderer>().color = MOUSE;
+            Color color = GetComponent<SpriteRenderer>().color;
+            color.g = color.b += scrollbar.value;
+            GetComponent<SpriteRenderer>().color = color;
             }
         if (barVALUE >= 1f)
         {
             scrollbar.interactable = false;
             tag = "TUBE";
-            StartCoroutine(W7());
+            StartCoroutine(FinishTube());
         }
     }
-    IEnumerator W7()
+    IEnumerator FinishTube()
     {
         yield return new WaitForSeconds(1.5f);
         ECG_Tv.GetComponent<SpriteRenderer>().enabled = true;

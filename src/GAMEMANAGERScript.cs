@@ -17,8 +17,8 @@ public class GAMEMANAGERScript : MonoBehaviour {
     public GameObject[] BLACK;
     public Sprite[] Music;
     private int selected_level;
-    private Queue<int> Q123 = new Queue<int>();
-    private int POSINT = -1;
+    private Queue<int> toolQueue = new Queue<int>();
+    private int toolsShown = -1;
     private int BOYZ;
     public GameObject MusicGO;
     public GameObject Doctor;
@@ -44,15 +44,15 @@ public class GAMEMANAGERScript : MonoBehaviour {
     public GameObject scissorpos;
     public GameObject WATECH_vIdeo;
     public GameObject dill;
-    GameObject GO;
-    GameObject GO2;
-    Vector2 GOScale;
+    GameObject tool;
+    GameObject leavingTool;
+    Vector2 toolScale;
     public bool check;
-    bool check2;
-    bool ScaleBool = true;
-    bool eRROR;
-    bool SPARYEND;
-    bool setCHK;
+    bool toolLeaving;
+    bool scalingUp = true;
+    bool noToolsLeft;
+    bool sprayEnded;
+    bool settingsOpen;
      SoundManager sound;
 
     float SIZE_X;
@@ -112,17 +112,17 @@ public class GAMEMANAGERScript : MonoBehaviour {
         BODY2[BOYZ].GetComponent<SpriteRenderer>().enabled = true;
         if (BOYZ == 2)
         {
-            Color x;
+            Color shade;
             for (int i = 1; i < BLACK.Length; i++)
             {
                 
-                x = BLACK[i].GetComponent<SpriteRenderer>().color;
-                x.r = x.b = x.g = 0.63f;
-                BLACK[i].GetComponent<SpriteRenderer>().color = x;
+                shade = BLACK[i].GetComponent<SpriteRenderer>().color;
+                shade.r = shade.b = shade.g = 0.63f;
+                BLACK[i].GetComponent<SpriteRenderer>().color = shade;
             }
-            x = BLACK[0].GetComponent<Image>().color;
-            x.r = x.b = x.g = 0.63f;
-            BLACK[0].GetComponent<Image>().color = x;
+            shade = BLACK[0].GetComponent<Image>().color;
+            shade.r = shade.b = shade.g = 0.63f;
+            BLACK[0].GetComponent<Image>().color = shade;
 
         }
     }
@@ -144,156 +144,156 @@ public class GAMEMANAGERScript : MonoBehaviour {
             case 0:
                 
                 // Ambubage attechmnet
-                Q123.Enqueue(0);
-                Q123.Enqueue(1);
-                Q123.Enqueue(2);
-                Q123.Enqueue(3);
-                Q123.Enqueue(4);
+                toolQueue.Enqueue(0);
+                toolQueue.Enqueue(1);
+                toolQueue.Enqueue(2);
+                toolQueue.Enqueue(3);
+                toolQueue.Enqueue(4);
                 //use ambubage
-                Q123.Enqueue(13);
+                toolQueue.Enqueue(13);
                 break;
             case 1:
-                Q123.Enqueue(0);
-                Q123.Enqueue(1);
-                Q123.Enqueue(2);
-                Q123.Enqueue(3);
+                toolQueue.Enqueue(0);
+                toolQueue.Enqueue(1);
+                toolQueue.Enqueue(2);
+                toolQueue.Enqueue(3);
                 //AIRXTUBWITHBLADE
-                Q123.Enqueue(5);
+                toolQueue.Enqueue(5);
                 //FORSCEP
-                Q123.Enqueue(6);
+                toolQueue.Enqueue(6);
                 //Blade..15(BLADE)
-                Q123.Enqueue(7);
+                toolQueue.Enqueue(7);
                 //plate skull
-                Q123.Enqueue(8);
+                toolQueue.Enqueue(8);
                 //blad 16(V20)
-                Q123.Enqueue(9);
+                toolQueue.Enqueue(9);
                 //using ambubag
-                Q123.Enqueue(14);
+                toolQueue.Enqueue(14);
                 //brain scroll
-                Q123.Enqueue(11);
-                Q123.Enqueue(10);
-                Q123.Enqueue(11);
-                Q123.Enqueue(23);
-                Q123.Enqueue(22);
-                Q123.Enqueue(21);
-                Q123.Enqueue(11);
-                Q123.Enqueue(29);
-                Q123.Enqueue(11);
-                Q123.Enqueue(24);
-                Q123.Enqueue(17);
-                Q123.Enqueue(30);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(10);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(23);
+                toolQueue.Enqueue(22);
+                toolQueue.Enqueue(21);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(29);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(30);
                 break;
             case 2:
-                Q123.Enqueue(0);
-                Q123.Enqueue(1);
-                Q123.Enqueue(2);
-                Q123.Enqueue(3);
+                toolQueue.Enqueue(0);
+                toolQueue.Enqueue(1);
+                toolQueue.Enqueue(2);
+                toolQueue.Enqueue(3);
                 //AIRXTUBWITHBLADE
-                Q123.Enqueue(5);
+                toolQueue.Enqueue(5);
                 //FORSCEP
-                Q123.Enqueue(6);
+                toolQueue.Enqueue(6);
                 //Blade..15(BLADE)
-                Q123.Enqueue(7);
+                toolQueue.Enqueue(7);
                 //plate skull
-                Q123.Enqueue(8);
+                toolQueue.Enqueue(8);
                 //blad 16(V20)
-                Q123.Enqueue(9);
+                toolQueue.Enqueue(9);
                 //using ambubag
-                Q123.Enqueue(14);
+                toolQueue.Enqueue(14);
                 //brain scroll
-                Q123.Enqueue(11);
-                Q123.Enqueue(10);
-                Q123.Enqueue(11);
-                Q123.Enqueue(18);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(10);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(18);
                
-                Q123.Enqueue(16);
+                toolQueue.Enqueue(16);
                
-                Q123.Enqueue(19);
-                Q123.Enqueue(20);
+                toolQueue.Enqueue(19);
+                toolQueue.Enqueue(20);
                 
-                Q123.Enqueue(24);
-                Q123.Enqueue(17);
-                Q123.Enqueue(11);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(11);
 
-                Q123.Enqueue(29);
-                Q123.Enqueue(11);
-                Q123.Enqueue(24);
-                Q123.Enqueue(17);
-                Q123.Enqueue(30);
+                toolQueue.Enqueue(29);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(30);
                 break;
             case 3:
-                Q123.Enqueue(0);
-                Q123.Enqueue(1);
-                Q123.Enqueue(2);
-                Q123.Enqueue(3);
+                toolQueue.Enqueue(0);
+                toolQueue.Enqueue(1);
+                toolQueue.Enqueue(2);
+                toolQueue.Enqueue(3);
                 //AIRXTUBWITHBLADE
-                Q123.Enqueue(5);
+                toolQueue.Enqueue(5);
                 //FORSCEP
-                Q123.Enqueue(6);
+                toolQueue.Enqueue(6);
                 //Blade..15(BLADE)
-                Q123.Enqueue(7);
+                toolQueue.Enqueue(7);
                 //plate skull
-                Q123.Enqueue(8);
+                toolQueue.Enqueue(8);
                 //blad 16(V20)
-                Q123.Enqueue(9);
+                toolQueue.Enqueue(9);
                 //using ambubag
-                Q123.Enqueue(14);
+                toolQueue.Enqueue(14);
                 //brain scroll
-                Q123.Enqueue(11);
-                Q123.Enqueue(10);
-                Q123.Enqueue(11);
-                Q123.Enqueue(16);
-                Q123.Enqueue(15);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(10);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(16);
+                toolQueue.Enqueue(15);
               
-                Q123.Enqueue(25);
-                Q123.Enqueue(22);
+                toolQueue.Enqueue(25);
+                toolQueue.Enqueue(22);
 
-                Q123.Enqueue(26);
-                Q123.Enqueue(27);
-                Q123.Enqueue(17);
-                Q123.Enqueue(28);
-                Q123.Enqueue(24);
-                Q123.Enqueue(11);
-                Q123.Enqueue(29);
+                toolQueue.Enqueue(26);
+                toolQueue.Enqueue(27);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(28);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(29);
 
-                Q123.Enqueue(11);
-                Q123.Enqueue(24);
-                Q123.Enqueue(17);
-                Q123.Enqueue(30);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(30);
                 break;
             case 4:
-                Q123.Enqueue(0);
-                Q123.Enqueue(1);
-                Q123.Enqueue(2);
-                Q123.Enqueue(3);
+                toolQueue.Enqueue(0);
+                toolQueue.Enqueue(1);
+                toolQueue.Enqueue(2);
+                toolQueue.Enqueue(3);
                 //AIRXTUBWITHBLADE
-                Q123.Enqueue(5);
+                toolQueue.Enqueue(5);
                 //FORSCEP
-                Q123.Enqueue(6);
+                toolQueue.Enqueue(6);
                 //Blade..15(BLADE)
-                Q123.Enqueue(7);
+                toolQueue.Enqueue(7);
                 //plate skull
-                Q123.Enqueue(8);
+                toolQueue.Enqueue(8);
                 //blad 16(V20)
-                Q123.Enqueue(9);
+                toolQueue.Enqueue(9);
                 //using ambubag
-                Q123.Enqueue(14);
+                toolQueue.Enqueue(14);
                 //brain scroll
-                Q123.Enqueue(11);
-                Q123.Enqueue(10);
-                Q123.Enqueue(11);
-                Q123.Enqueue(16);
-                Q123.Enqueue(15);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(10);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(16);
+                toolQueue.Enqueue(15);
                
-                Q123.Enqueue(25);
-                Q123.Enqueue(24);
+                toolQueue.Enqueue(25);
+                toolQueue.Enqueue(24);
               
-                Q123.Enqueue(11);
-                Q123.Enqueue(29);
-                Q123.Enqueue(11);
-                Q123.Enqueue(24);
-                Q123.Enqueue(17);
-                Q123.Enqueue(30);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(29);
+                toolQueue.Enqueue(11);
+                toolQueue.Enqueue(24);
+                toolQueue.Enqueue(17);
+                toolQueue.Enqueue(30);
 
 
 
@@ -350,18 +350,18 @@ public class GAMEMANAGERScript : MonoBehaviour {
             case 4:
                 yield return new WaitForSeconds(1f);
                 Hand_with_plates.GetComponent<Animation>().Play("HANDWITHPLATE_00Animation");
-                GO.SetActive(false);
-                GO.GetComponent<DragingScript>().NOTmoVE = true;
+                tool.SetActive(false);
+                tool.GetComponent<DragingScript>().NOTmoVE = true;
                 Cutted_ribs.GetComponent<DragingScript>().enabled = true;
                 Cutted_ribs.GetComponent<BoxCollider2D>().enabled = true;
                 Cutted_ribs.GetComponent<SpriteRenderer>().sortingOrder = 30;
 
                 break;
             case 5:
-                foreach(GameObject X in Lungs)
+                foreach(GameObject lung in Lungs)
                 {
-                    X.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
-                    X.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
                 }
                 MOVEOBJECT();
                 yield return new WaitForSeconds(1f);
@@ -387,32 +387,32 @@ public class GAMEMANAGERScript : MonoBehaviour {
 
                 break;
             case 8:
-                GameObject TE = Surgery.transform.GetChild(Surgery.transform.childCount - 1).gameObject;
+                GameObject lastPart = Surgery.transform.GetChild(Surgery.transform.childCount - 1).gameObject;
                 yield return new WaitForSeconds(0.2f);
-                for (int i=0; i<TE.transform.childCount; i++)
+                for (int i=0; i<lastPart.transform.childCount; i++)
                 {
-                    TE.transform.GetChild(i).GetComponent<BoxCollider2D>().enabled = true;
-                    TE.transform.GetChild(i).GetComponent<ColliedScript>().enabled = true;
+                    lastPart.transform.GetChild(i).GetComponent<BoxCollider2D>().enabled = true;
+                    lastPart.transform.GetChild(i).GetComponent<ColliedScript>().enabled = true;
                 }
                 yield return new WaitForSeconds(0.8f);
                 MOVEOBJECT();
 
                 break;
             case 9:
-                if(!SPARYEND)
+                if(!sprayEnded)
                 {
-                SPARYEND = true;
+                sprayEnded = true;
                     yield return new WaitForSeconds(3f);
                 MOVEOBJECT();
                 }
                 break;
             case 10:
-                if (SPARYEND)
+                if (sprayEnded)
                 {
-                    SPARYEND = false;
+                    sprayEnded = false;
                     yield return new WaitForSeconds(2f);
-                    GO.GetComponent<DragingScript>().NOTmoVE = true;
-                    GO.GetComponent<DragingScript>().bACK();
+                    tool.GetComponent<DragingScript>().NOTmoVE = true;
+                    tool.GetComponent<DragingScript>().bACK();
                     MOVEOBJECT();
                 }
                 break;
@@ -452,10 +452,10 @@ public class GAMEMANAGERScript : MonoBehaviour {
               
                 Heart_AortaPanel.SetActive(false);
                 Surgery.SetActive(true); //come back from lungs blockage
-                foreach (GameObject X in Lungs)
+                foreach (GameObject lung in Lungs)
                 {
-                    X.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
-                    X.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
                 }
                 break;
             case 16:
@@ -467,7 +467,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
                 Heart[0].transform.GetChild(0).gameObject.SetActive(true);
                 Heart[0].AddComponent<DragingScript>();
                 Destroy(Heart[0].GetComponent<ColliedScript>());
-                GO.SetActive(false);
+                tool.SetActive(false);
                 Hand_with_plates.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
                 Hand_with_plates.transform.GetChild(0).GetComponent<CircleCollider2D>().enabled = true;
                 Hand_with_plates.transform.GetChild(1).gameObject.SetActive(false);
@@ -496,7 +496,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
                 yield return new WaitForSeconds(0.5f);
                 StartCoroutine(DOCTOR(1));
                 yield return new WaitForSeconds(1f);
-                GO.SetActive(false);
+                tool.SetActive(false);
                 Vantelator_Panel.SetActive(true); // VEIN INJECTION !!!!
                 VantelatorCAN2.SetActive(true);
                 VantelatorCAN.SetActive(false);
@@ -505,7 +505,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
             case 20:
                 StartCoroutine(DOCTOR(1));
                 yield return new WaitForSeconds(1f);
-                GO.SetActive(false);
+                tool.SetActive(false);
                 Vantelator_Panel.SetActive(false); // VEIN INJECTION !!!! not show
                 VantelatorCAN2.SetActive(false);
                 VantelatorCAN.SetActive(true);
@@ -545,10 +545,10 @@ public class GAMEMANAGERScript : MonoBehaviour {
                 StartCoroutine(W8(1));
                 break;
             case 23:
-                foreach (GameObject X in Lungs)
+                foreach (GameObject lung in Lungs)
                 {
-                    X.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
-                    X.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<ColliedScript>().enabled = true;
+                    lung.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
                 }
                 MOVEOBJECT();
                 
@@ -574,18 +574,18 @@ public class GAMEMANAGERScript : MonoBehaviour {
     {
         
         yield return new WaitForSeconds(.1f);
-        if (POSINT >= 0)
+        if (toolsShown >= 0)
         {
           
             yield return new WaitForSeconds(0.6f);
-            GO2 = GO;
-            check2 = true;
+            leavingTool = tool;
+            toolLeaving = true;
         }
-        POSINT++;
-        int C = 0;
+        toolsShown++;
+        int toolNo = 0;
         try
         {
-          C= Q123.Dequeue();
+          toolNo= toolQueue.Dequeue();
         }
         catch(Exception)
         {
@@ -610,12 +610,12 @@ public class GAMEMANAGERScript : MonoBehaviour {
                     break;
             }
            
-            eRROR = true;
+            noToolsLeft = true;
             check = false;
         }
-        if (!eRROR)
+        if (!noToolsLeft)
         {
-            switch (C)
+            switch (toolNo)
             {
                 case 4:
                     BP_REPORT.SetActive(true);
@@ -644,22 +644,22 @@ public class GAMEMANAGERScript : MonoBehaviour {
                     break;
             }
 
-            GO = OBJECTS[C];
+            tool = OBJECTS[toolNo];
 
-            GO.transform.position = new Vector2(POSTOTOOLS[0].transform.position.x, GO.transform.position.y);
+            tool.transform.position = new Vector2(POSTOTOOLS[0].transform.position.x, tool.transform.position.y);
             Debug.Log("pop");
-            switch(C)
+            switch(toolNo)
             {
                 case 17:
-                    GO.GetComponent<CircleCollider2D>().enabled = true;
-                    GO.GetComponent<DragingScript>().NOTmoVE = false;
+                    tool.GetComponent<CircleCollider2D>().enabled = true;
+                    tool.GetComponent<DragingScript>().NOTmoVE = false;
                     break;
             }
 
-            GOScale = OBJECTS[C].transform.localScale;
-            SIZE_X = GOScale.x + 0.1f;
+            toolScale = OBJECTS[toolNo].transform.localScale;
+            SIZE_X = toolScale.x + 0.1f;
             check = true;
-            GO.SetActive(true);
+            tool.SetActive(true);
         }
       
     }
@@ -668,32 +668,32 @@ public class GAMEMANAGERScript : MonoBehaviour {
     {
             if (check)
             {
-                if (POSTOTOOLS[1].transform.position.x != GO.transform.position.x)
+                if (POSTOTOOLS[1].transform.position.x != tool.transform.position.x)
                 {
-                    GO.transform.position = Vector3.MoveTowards(GO.transform.position, new Vector2(POSTOTOOLS[1].transform.position.x, GO.transform.position.y), 10f * Time.deltaTime);
+                    tool.transform.position = Vector3.MoveTowards(tool.transform.position, new Vector2(POSTOTOOLS[1].transform.position.x, tool.transform.position.y), 10f * Time.deltaTime);
                 }
-                else if (ScaleBool == true)
+                else if (scalingUp == true)
                 {
 
-                    if (GO.transform.localScale.x != SIZE_X)
+                    if (tool.transform.localScale.x != SIZE_X)
                     {
-                        GO.transform.localScale = Vector3.MoveTowards(GO.transform.localScale, new Vector3(SIZE_X, SIZE_X), 0.02f);
+                        tool.transform.localScale = Vector3.MoveTowards(tool.transform.localScale, new Vector3(SIZE_X, SIZE_X), 0.02f);
                     }
                     else
                     {
-                        ScaleBool = false;
+                        scalingUp = false;
 
                     }
                 }
                 else
                 {
-                    if (GO.transform.localScale.x != GOScale.x)
+                    if (tool.transform.localScale.x != toolScale.x)
                     {
-                        GO.transform.localScale = Vector3.MoveTowards(GO.transform.localScale, new Vector3(GOScale.x, GOScale.y), 0.02f);
+                        tool.transform.localScale = Vector3.MoveTowards(tool.transform.localScale, new Vector3(toolScale.x, toolScale.y), 0.02f);
                     }
                     else
                     {
-                        ScaleBool = true;
+                        scalingUp = true;
 
 
                     }
@@ -701,24 +701,24 @@ public class GAMEMANAGERScript : MonoBehaviour {
             }
             else
             {
-            try { GO.transform.localScale = new Vector3(GOScale.x, GOScale.y); } catch(Exception)
+            try { tool.transform.localScale = new Vector3(toolScale.x, toolScale.y); } catch(Exception)
             {
 
             }
 
             }
 
-            if (check2)
+            if (toolLeaving)
             {
-                if (Mathf.RoundToInt( POSTOTOOLS[2].transform.position.x) != Mathf.RoundToInt(GO2.transform.position.x))
+                if (Mathf.RoundToInt( POSTOTOOLS[2].transform.position.x) != Mathf.RoundToInt(leavingTool.transform.position.x))
                 {
-                    GO2.transform.position = Vector3.MoveTowards(GO2.transform.position, new Vector2(POSTOTOOLS[2].transform.position.x, GO2.transform.position.y), 10f * Time.deltaTime);
+                    leavingTool.transform.position = Vector3.MoveTowards(leavingTool.transform.position, new Vector2(POSTOTOOLS[2].transform.position.x, leavingTool.transform.position.y), 10f * Time.deltaTime);
                 }
                 else
                 {
-                    GO2.SetActive(false);
-                    GO2 = null;
-                    check2 = false;
+                    leavingTool.SetActive(false);
+                    leavingTool = null;
+                    toolLeaving = false;
                 }
             }
     }
@@ -754,7 +754,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
     {
         sound.heart_smallBTNS_fun();
         WATECH_vIdeo.SetActive(false);
-        GO.GetComponent<DragingScript>().NOTmoVE = true;
+        tool.GetComponent<DragingScript>().NOTmoVE = true;
         Panel_Warning.SetActive(true);
         Panel_Warning.transform.GetChild(0).GetComponent<Text>().text = "TIME OUT..!";
         Panel_Warning.transform.GetChild(1).gameObject.SetActive(true);
@@ -770,7 +770,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
     {
         sound.heart_buttonplay_fun();
         WATECH_vIdeo.SetActive(false);
-        GO.GetComponent<DragingScript>().NOTmoVE = false;
+        tool.GetComponent<DragingScript>().NOTmoVE = false;
         dill.GetComponent<LIFETIMEScript>().FULl_BAR();
     }
 
@@ -789,16 +789,16 @@ public class GAMEMANAGERScript : MonoBehaviour {
     public void Settings_BTN() {
 
         sound.heart_smallBTNS_fun();
-        if (setCHK == false)
+        if (settingsOpen == false)
         {
 
-            setCHK = true;
+            settingsOpen = true;
             Settings.GetComponent<Animation>().Play("BTNS_00Animation");
         }
 
-        else if (setCHK == true)
+        else if (settingsOpen == true)
         {
-            setCHK = false;
+            settingsOpen = false;
             Settings.GetComponent<Animation>().Play("BTNS_01Animation");
         }
     }
@@ -820,7 +820,7 @@ public class GAMEMANAGERScript : MonoBehaviour {
                 //vantelatorPXV TUB ISNERTING
                 yield return new WaitForSeconds(3f);
                 Vantelator_PIPE_DOPe.SetActive(true);
-                GO.SetActive(false);
+                tool.SetActive(false);
                 Hand_with_plates.transform.GetChild(Hand_with_plates.transform.childCount - 1).gameObject.AddComponent<ColliedScript>();
                 Destroy(Heart[0].GetComponent<DragingScript>());
                 Heart[0].GetComponent<CircleCollider2D>().enabled = true;

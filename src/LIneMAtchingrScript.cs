@@ -12,8 +12,8 @@ public class LIneMAtchingrScript : MonoBehaviour
     public Sprite[] body2;
     public Sprite[] body3;
     public Sprite[] STAND;
-    int a;
-    bool AA;
+    int stage;
+    bool undoing;
     SoundManager sound;
     Vector2 mousePosition;
     GAMEMANAGERScript MAIN;
@@ -22,13 +22,13 @@ public class LIneMAtchingrScript : MonoBehaviour
 
     public bool overSprite;
 
-    int AAA;
+    int patient;
     void Start()
     {
-        AAA = PlayerPrefs.GetInt("BOYZ");
+        patient = PlayerPrefs.GetInt("BOYZ");
         MAIN = GameObject.Find("GAMEMANAGER").GetComponent<GAMEMANAGERScript>();
         sound = GameObject.Find("SoundManager").GetComponent<SoundManager>();
-        switch (AAA)
+        switch (patient)
         {
             case 1:
                 Body_00.GetComponent<SpriteRenderer>().sprite = body2[4];
@@ -71,16 +71,16 @@ public class LIneMAtchingrScript : MonoBehaviour
     }
     public void uiTouch()
     {
-        if (a < 4 && !AA)
+        if (stage < 4 && !undoing)
         {
-            switch (a)
+            switch (stage)
             {
                 case 0:
                     transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
                     transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
                     injury.GetComponent<SpriteRenderer>().sprite = injurySprite[0];
 
-                    switch (AAA)
+                    switch (patient)
                     {
                         case 1:
                             Body_00.GetComponent<SpriteRenderer>().enabled = true;
@@ -116,12 +116,12 @@ public class LIneMAtchingrScript : MonoBehaviour
                     Body_00.GetComponent<SpriteRenderer>().sprite = BODY[3];
                     break;
             }
-            a++;
+            stage++;
         }
-        else if (a == 4 && !AA)
+        else if (stage == 4 && !undoing)
         {
-            AA = true;
-            a--;
+            undoing = true;
+            stage--;
             MAIN.MOVEOBJECT();
             arow.SetActive(false);
             GetComponent<BoxCollider2D>().enabled = false;
@@ -131,15 +131,15 @@ public class LIneMAtchingrScript : MonoBehaviour
             }
             this.enabled = false;
         }
-        else if (a > -1 && AA)
+        else if (stage > -1 && undoing)
         {
-            switch (a)
+            switch (stage)
             {
                 case 0:
                     transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
                     transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
                     injury.GetComponent<SpriteRenderer>().sprite = injurySprite[3];
-                    switch (AAA)
+                    switch (patient)
                     {
                         case 1:
                             Body_00.GetComponent<SpriteRenderer>().enabled = false;
@@ -174,9 +174,9 @@ public class LIneMAtchingrScript : MonoBehaviour
                     Body_00.GetComponent<SpriteRenderer>().sprite = BODY[2];
                     break;
             }
-            a--;
+            stage--;
         }
-        else if (a == -1 && AA)
+        else if (stage == -1 && undoing)
         {
             arow.SetActive(false);
             GetComponent<BoxCollider2D>().enabled = false;

@@ -6,7 +6,7 @@ public class SpriteBTNScript : MonoBehaviour
 {
     bool overSprite = true;
     Vector2 mousePosition;
-    int a = 0;
+    int pressCount = 0;
     public GameObject Body_00;
     public GameObject warning;
     public GameObject cLOCK;
@@ -20,16 +20,16 @@ public class SpriteBTNScript : MonoBehaviour
         if (tag == "03")
         {
             StartCoroutine(W8(0));
-            a++;
+            pressCount++;
         }
     }
 
-    IEnumerator W8(int aa = 0)
+    IEnumerator W8(int step = 0)
     {
-        switch (aa)
+        switch (step)
         {
             case 0:
-                if (a <= 5)
+                if (pressCount <= 5)
                 {
                     if (overSprite)
                     {

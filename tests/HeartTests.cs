@@ -258,7 +258,7 @@ public class HeartRuleTests : World
     {
         GAMEMANAGERScript levelGame = HeartScenes.Game(level, 0);
         Engine.Step();
-        Assert.Equal(tools, Get<System.Collections.Generic.Queue<int>>(levelGame, "Q123"));
+        Assert.Equal(tools, Get<System.Collections.Generic.Queue<int>>(levelGame, "toolQueue"));
     }
 
     [Fact]
