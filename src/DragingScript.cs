@@ -7,16 +7,16 @@ public class DragingScript : MonoBehaviour
 {
     private Vector3 eye_startPosition;
     private Vector3 eye_startEyeBall;
-    private Vector2 lenc;
-    private bool eye_ABC, moveLencs, riderchk;
+    private Vector2 lensScale;
+    private bool eye_dragging, moveLencs, riderchk;
     private GameObject eye_EyeBall;
     private MainGameScript eye_MAINSCRIPT;
     private Vector3 hand_startPosition;
-    private bool hand_ABC;
+    private bool hand_dragging;
     public bool PlasChk;
     private Vector3 dentist_startPosition, startScale;
     private Vector3 dentist_startEyeBall;
-    private bool dentist_ABC, plaierchk = true, IndictorChk;
+    private bool dentist_dragging, plaierchk = true, IndictorChk;
     private GameObject dentist_EyeBall, Indictionbar;
     public Vector2 startingpos;
     public GameObject OxygenPOS;
@@ -25,7 +25,7 @@ public class DragingScript : MonoBehaviour
     private GAMEMANAGERScript heart_MAINSCRIPT;
     private SoundManager sound;
     public Sprite[] Veins;
-    private int A = 1; 
+    private int containerFills = 1; 
 
 
     void Awake()
@@ -91,11 +91,11 @@ public class DragingScript : MonoBehaviour
                     eye_EyeBall = GameObject.Find("Eye Ball");
                     eye_startEyeBall = eye_EyeBall.transform.position;
                 }
-                eye_ABC = true;
+                eye_dragging = true;
 
                 if (tag == "0.25" || tag == "0.50" || tag == "0.75" || tag == "1.75" || tag == "1.50" || tag == "1.00")
                 {
-                    lenc = transform.localScale;
+                    lensScale = transform.localScale;
                     transform.localScale = new Vector2(1.85f, 1.85f);
                     eye_startPosition = transform.position;
                 }
@@ -173,7 +173,7 @@ public class DragingScript : MonoBehaviour
         }
         if (PlayerPrefs.GetString("SELECTION") == "hand")
         {
-            hand_ABC = true;
+            hand_dragging = true;
             if (tag == "Ice Pack")
             {
                 GetComponent<Image>().enabled = false;
@@ -282,7 +282,7 @@ public class DragingScript : MonoBehaviour
                     tag == "Puzzle Piece8")
                 {
                     dentist_startPosition = transform.position;
-                    dentist_ABC = true;
+                    dentist_dragging = true;
                     startScale = transform.localScale;
                     switch (tag)
                     {
@@ -315,13 +315,13 @@ public class DragingScript : MonoBehaviour
                 if (tag == "toolDrill")
                 {
                     dentist_startPosition = transform.position;
-                    dentist_ABC = true;
+                    dentist_dragging = true;
                 }
             }
             if (!GameObject.Find("MainGAMEManager").GetComponent<MainGAMEScript>().onPROCESS)
             {
                 dentist_startPosition = transform.position;
-                dentist_ABC = true;
+                dentist_dragging = true;
                 if ("Spot" == tag || "toothBrush" == tag)
                 {
                     transform.Rotate(new Vector3(0, 0, 90));
@@ -418,12 +418,12 @@ public class DragingScript : MonoBehaviour
         {
             EYEPOS();
         }
-        eye_ABC = false;
+        eye_dragging = false;
         if (tag == "0.25" || tag == "0.50" || tag == "0.75" || tag == "1.75" || tag == "1.50" || tag == "1.00")
         {
             
             moveLencs = true;
-            transform.localScale = lenc;
+            transform.localScale = lensScale;
         }
         if (tag == "Dropper")
         {
@@ -450,17 +450,17 @@ public class DragingScript : MonoBehaviour
     {
         if (PlayerPrefs.GetString("SELECTION") == "eye")
         {
-            if (Input.GetMouseButtonUp(0) && eye_ABC)
+            if (Input.GetMouseButtonUp(0) && eye_dragging)
             {
                 transform.position = eye_startPosition;
                 if (tag != "INjaction")
                 {
                     eye_EyeBall.transform.position = eye_startEyeBall;
                 }
-                eye_ABC = false;
+                eye_dragging = false;
                 if (tag == "0.25" || tag == "0.50" || tag == "0.75" || tag == "1.75" || tag == "1.50" || tag == "1.00")
                 {
-                    transform.localScale = lenc;
+                    transform.localScale = lensScale;
                 }
                 if (tag == "tissue paper")
                 {
@@ -502,7 +502,7 @@ public class DragingScript : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetButton("Fire1") && eye_ABC)
+            if (Input.GetButton("Fire1") && eye_dragging)
             {
                 Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 transform.position = new Vector3(mousePos.x, mousePos.y, eye_startPosition.z);
@@ -530,10 +530,10 @@ public class DragingScript : MonoBehaviour
         }
         if (PlayerPrefs.GetString("SELECTION") == "hand")
         {
-            if (Input.GetMouseButtonUp(0) && hand_ABC)
+            if (Input.GetMouseButtonUp(0) && hand_dragging)
             {
                 transform.position = hand_startPosition;
-                hand_ABC = false;
+                hand_dragging = false;
                 if (tag == "Ice Pack")
                 {
                     GetComponent<Image>().enabled = true;
@@ -590,7 +590,7 @@ public class DragingScript : MonoBehaviour
                     transform.localScale = new Vector3(0.3400409f, 0.3400409f, 0);
                 }
             }
-            if (Input.GetButton("Fire1") && hand_ABC)
+            if (Input.GetButton("Fire1") && hand_dragging)
             {
                 Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 transform.position = new Vector3(mousePos.x, mousePos.y, hand_startPosition.z);
@@ -598,10 +598,10 @@ public class DragingScript : MonoBehaviour
         }
         if (PlayerPrefs.GetString("SELECTION") == "dentist")
         {
-            if (Input.GetMouseButtonUp(0) && dentist_ABC)
+            if (Input.GetMouseButtonUp(0) && dentist_dragging)
             {
                 transform.position = dentist_startPosition;
-                dentist_ABC = false;
+                dentist_dragging = false;
                 try
                 {
                     GetComponent<AudioSource>().Stop();
@@ -660,7 +660,7 @@ public class DragingScript : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetButton("Fire1") && dentist_ABC)
+            if (Input.GetButton("Fire1") && dentist_dragging)
             {
                 Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 transform.position = new Vector3(mousePos.x, mousePos.y, dentist_startPosition.z);
@@ -710,7 +710,7 @@ public class DragingScript : MonoBehaviour
         if (PlayerPrefs.GetString("SELECTION") == "hand")
         {
             transform.position = hand_startPosition;
-            hand_ABC = false;
+            hand_dragging = false;
             if (tag == "Drops")
             {
                 GetComponent<Image>().enabled = true;
@@ -952,7 +952,7 @@ public class DragingScript : MonoBehaviour
                 var scale = transform.GetChild(transform.childCount - 1).localScale;
                 if (scale.y < 1)
                 {
-                    switch (A)
+                    switch (containerFills)
                     {
                         case 1 :
                             transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Veins[0];
@@ -970,7 +970,7 @@ public class DragingScript : MonoBehaviour
                     Pos = transform.GetChild(1).transform.GetChild(0).position;
                     transform.GetChild(1).transform.GetChild(0).position = new Vector2(Pos.x, Pos.y+0.1f);
                     transform.GetChild(1).transform.GetChild(0).localScale = new Vector2(1f, scale.y + 0.1f);
-                    A++;
+                    containerFills++;
                 }
                 else
                 {
