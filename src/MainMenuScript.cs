@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public class MainMenuScript : MonoBehaviour
 {
-    private bool BTNSCHK;
+    private bool musicMuted;
     public GameObject sound;
     public GameObject EYEs;
     public GameObject BTNs;
@@ -23,18 +23,18 @@ public class MainMenuScript : MonoBehaviour
     public void soundIN()
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().eye_smallBTNS_fun();
-        if (BTNSCHK == false)
+        if (musicMuted == false)
         {
-            GameObject.Find("MusicManager").GetComponent<AudioSource>().enabled = BTNSCHK;
-            BTNSCHK = true;
-            sound.transform.GetChild(0).GetComponent<Image>().enabled = BTNSCHK;
+            GameObject.Find("MusicManager").GetComponent<AudioSource>().enabled = musicMuted;
+            musicMuted = true;
+            sound.transform.GetChild(0).GetComponent<Image>().enabled = musicMuted;
 
         }
         else
         {
-            GameObject.Find("MusicManager").GetComponent<AudioSource>().enabled = BTNSCHK;
-            BTNSCHK = false;
-            sound.transform.GetChild(0).GetComponent<Image>().enabled = BTNSCHK;
+            GameObject.Find("MusicManager").GetComponent<AudioSource>().enabled = musicMuted;
+            musicMuted = false;
+            sound.transform.GetChild(0).GetComponent<Image>().enabled = musicMuted;
         }
     }
 

@@ -48,9 +48,9 @@ public class MenuLoadingManager:MonoBehaviour
     {
         yield return new WaitForSeconds(0.01f);
 
-        foreach (char i in TutorialString)
+        foreach (char letter in TutorialString)
         {
-            DoctorDescription.text += i;
+            DoctorDescription.text += letter;
             yield return new WaitForSeconds(0.03f);
 
             if (TutorialString == DoctorDescription.text)

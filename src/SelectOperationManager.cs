@@ -165,11 +165,11 @@ public class SelectOperationManager : MonoBehaviour
         else if (TargetNo == 3)
             NextButton.interactable = false;
     }
-    public void ChangingTargetWithButton(int Dimension)
+    public void ChangingTargetWithButton(int step)
     {
         FindObjectOfType<SoundManager>().eye_buttonplay_fun();
-        // Dimension is added as given. For example, +1 from door 2 gives 3 and disables Next.
-        TargetNo = TargetNo + Dimension;
+        // step is added as given. For example, +1 from door 2 gives 3 and disables Next.
+        TargetNo = TargetNo + step;
         if (TargetNo == 0)
             PreviousButton.interactable = false;
         else if (TargetNo > 0 && TargetNo < 3)

@@ -238,11 +238,11 @@ public class SoundManager : MonoBehaviour {
         GetComponent<AudioSource>().clip = eye_COllied;
         GetComponent<AudioSource>().Play();
     }
-    public void eye_KID_NAME_fun(int A)
+    public void eye_KID_NAME_fun(int kid)
     {
-        // A is used directly as the index, so a value outside the array throws
+        // kid is used directly as the index, so a value outside the array throws
         // IndexOutOfRangeException.
-        GetComponent<AudioSource>().clip = eye_KID_NAME[A];
+        GetComponent<AudioSource>().clip = eye_KID_NAME[kid];
         GetComponent<AudioSource>().Play();
     }
     public void eye_paper_fun()
@@ -374,11 +374,11 @@ public class SoundManager : MonoBehaviour {
         // Picks a random male clip, under the same bounds rule as the female voices.
         GetComponent<AudioSource>().Play();
     }
-    public void dentist_CHAR_NAME_fun(int a)
+    public void dentist_CHAR_NAME_fun(int character)
     {
-        // As in eye_KID_NAME_fun, the caller's index a selects the clip directly and must be valid
-        // for the array.
-        GetComponent<AudioSource>().clip = dentist_CHAR_NAME[a];
+        // As in eye_KID_NAME_fun, the caller's index character selects the clip directly and must
+        // be valid for the array.
+        GetComponent<AudioSource>().clip = dentist_CHAR_NAME[character];
         GetComponent<AudioSource>().Play();
     }
     public void dentist_chosse_your_patien_fun()
@@ -396,20 +396,20 @@ public class SoundManager : MonoBehaviour {
         GetComponent<AudioSource>().clip = dentist_PEN;
         GetComponent<AudioSource>().Play();
     }
-    public void dentist_Giggles_fun(int A)
+    public void dentist_Giggles_fun(int giggle)
     {
-        // A selects a giggle directly, so it must be below dentist_Giggles.Length.
-        GetComponent<AudioSource>().clip = dentist_Giggles[A];
+        // giggle selects a clip directly, so it must be below dentist_Giggles.Length.
+        GetComponent<AudioSource>().clip = dentist_Giggles[giggle];
         GetComponent<AudioSource>().Play();
     }
-    public void dentist_awwh_fun(int a)
+    public void dentist_awwh_fun(int awwh)
     {       
         // Combines the isPlaying guard with a caller index. When the source is busy, the call
-        // returns before the index is read, so an out-of-range a only throws once the source is
+        // returns before the index is read, so an out-of-range awwh only throws once the source is
         // silent.
         if(!GetComponent<AudioSource>().isPlaying)
         {
-            GetComponent<AudioSource>().clip = dentist_awwh[a];
+            GetComponent<AudioSource>().clip = dentist_awwh[awwh];
             GetComponent<AudioSource>().Play();
         }
     }
@@ -497,10 +497,10 @@ public class SoundManager : MonoBehaviour {
     /// method plays in between also repeats. False also swaps in the laser clip before Stop,
     /// silencing whatever was playing.
     /// </summary>
-    public void heart_Laser_fun(bool A)
+    public void heart_Laser_fun(bool on)
     {
         GetComponent<AudioSource>().clip = heart_Laser;
-        if (A)
+        if (on)
         {
             GetComponent<AudioSource>().loop = true;
             GetComponent<AudioSource>().Play();

@@ -52,23 +52,23 @@ public class selection : MonoBehaviour
         FindObjectOfType<AdsManager>().showBannerAd();
     }
 
-    public void Select_BOYZ_fun(int a)
+    public void Select_BOYZ_fun(int patient)
     {
-        if (lockedimg[a].activeInHierarchy)
+        if (lockedimg[patient].activeInHierarchy)
         {
             Debug.Log("locked ");
         }
-        if (!lockedimg[a].activeInHierarchy)
+        if (!lockedimg[patient].activeInHierarchy)
         {
             FindObjectOfType<SoundManager>().heart_buttonplay_fun();
-            PlayerPrefs.SetInt("BOYZ", a);
+            PlayerPrefs.SetInt("BOYZ", patient);
             PlayerPrefs.Save();
             StartCoroutine(TOPLAY(1));
         }
     }
-    public void LEVEL_SELECTion(int a)
+    public void LEVEL_SELECTion(int level)
     {
-        if (PlayerPrefs.GetInt("surgery" + (a + 1).ToString()) == 0)
+        if (PlayerPrefs.GetInt("surgery" + (level + 1).ToString()) == 0)
         {
             if (PlayerPrefs.GetInt("coins") >= 30)
             {
@@ -77,7 +77,7 @@ public class selection : MonoBehaviour
                 PlayerPrefs.Save();
                 Debug.Log(PlayerPrefs.GetInt("coins"));
                 coinstxt.text = PlayerPrefs.GetInt("coins").ToString();
-                PlayerPrefs.SetInt("selected_level", a);
+                PlayerPrefs.SetInt("selected_level", level);
                 PlayerPrefs.Save();
                 Initiate.Fade("HeartMainGame", Color.black, 1f);
                 FindObjectOfType<SoundManager>().heart_buttonplay_fun();
@@ -91,12 +91,12 @@ public class selection : MonoBehaviour
         else
         {
             purchasepanel.SetActive(true);
-            if (a == 3)
+            if (level == 3)
             {
                 purchasepanel.transform.GetChild(0).gameObject.SetActive(true);
                 purchasepanel.transform.GetChild(1).gameObject.SetActive(false);
             }
-            else if (a == 4)
+            else if (level == 4)
             {
                 purchasepanel.transform.GetChild(1).gameObject.SetActive(true);
                 purchasepanel.transform.GetChild(0).gameObject.SetActive(false);
@@ -220,7 +220,7 @@ public class selection : MonoBehaviour
         }
     }
 
-    public void ShowRewardedVideoClick(int a)
+    public void ShowRewardedVideoClick(int character)
     {
         #region admob panel
         if (FindObjectOfType<AdsManager>().isRewardedVideoAvailable())
@@ -235,7 +235,7 @@ public class selection : MonoBehaviour
         }
         #endregion
 
-        CharacterIndex = a;
+        CharacterIndex = character;
     }
 
     public void WatchVideo()
